@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -694,6 +695,8 @@ namespace guigubahuangArtifacts
                 if (joDataUnit == null || joDataWorld == null || !joDataWorld.HasValues || !joDataUnit.HasValues) return;
                 // ToNewRelation passes the PlayerID set here to every AddIntimAB call.
                 PlayerID = (string)joDataWorld["playerUnitID"];
+                // The player's sect, whose apprenticeModel button24 sets; null where the player has none.
+                joSchool = (JObject)joDataBuildSchool["allBuild"].Children<JProperty>().Select(p => p.Value).FirstOrDefault(s => Program.UnitPosition((JObject)s, PlayerID) != string.Empty);
                 richTextBox7.AppendText("\n来世玩家角色：" + PlayerID + this.getName(PlayerID));
                 toolStripStatusLabel1.Text = "开始检查";
                 CheckRein();

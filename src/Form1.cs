@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 
@@ -8,7 +11,124 @@ namespace guigubahuangArtifacts
     {
 #pragma warning disable IDE1006 // 命名样式
 
-        private void ShowNPCRelation(JObject joNPC, RichTextBox richTextBox)
+        JObject joDataUnit, joDataUnitDie, joDataWorld, joDataMap, joDataBuildSchool, joDataBuildTown;
+        JObject joUnitA, joUnitB, joUnitRein, joUnitRefine, joPlayer, joSchool;
+        string SavedataFolder, pathDataUnit, pathDataUnitDie, pathDataWorld, pathDataMap, pathDataBuildSchool, pathDataBuildTown, pathCacheData, pathUnitRein;
+        string PlayerID, UnitAID, UnitBID, UnitReinID, UnitRefineID;
+        string newshipAB, shipAB;
+        string name0, name1, name8, name9;
+        decimal IntimAtoB, IntimBtoA;
+        // -1 so that the first search shows the first match.
+        int ReinIndex = -1, RefineIndex = -1;
+        int Markcost;
+        bool bsavedata, bCheckRein;
+
+        /// <summary>
+        /// 各关系的基础好感度，键为 Program.JudgeRelationshipAB 可能返回的每个关系。
+        /// </summary>
+        readonly Dictionary<string, decimal> BaseIn = new Dictionary<string, decimal>
+        {
+            { "普通关系", 0 }, { "单向关系", 0 }, { "多重关系", 0 }, { "错乱关系", 0 },
+            { "亲子关系", 100 }, { "非婚亲子关系", 80 }, { "兄弟姐妹关系", 80 }, { "义理亲子关系", 60 },
+            { "义兄弟姐妹关系", 60 }, { "夫妻关系", 150 }, { "道侣关系", 120 }, { "师徒关系", 80 }
+        };
+
+        /// <summary>
+        /// 境界编号 0–44 的显示名，取自 Program.UpGrade 的阶。
+        /// </summary>
+        readonly string[] gradeID = Enumerable.Range(0, 45).Select(i => "(" + Program.UpGrade(i) + "阶)").ToArray();
+
+        public Form1()
+        {
+            InitializeComponent();
+            // 道魂下拉框各用自己的列表，选中一个不会带动其他的。
+            foreach (ComboBox combo in groupBox8.Controls.OfType<ComboBox>())
+            {
+                combo.DisplayMember = "Key";
+                combo.ValueMember = "Value";
+                combo.DataSource = Enumerable.Range(0, 21).Select(i => new KeyValuePair<string, int>(i == 0 ? "无" : i.ToString(), i)).ToList();
+            }
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            if (folderBrowserDialog1.ShowDialog() == DialogResult.OK) OpenSave(folderBrowserDialog1.SelectedPath);
+        }
+
+        /// <summary>
+        /// 解密存档文件夹到 Temp\ 下的 json，并读取人物与世界数据。
+        /// </summary>
+        internal void OpenSave(string folder)
+        {
+            if (!Program.CreateJsons(folder))
+            {
+                toolStripStatusLabel1.Text = "所选文件夹不是存档（存档文件少于7个）";
+                return;
+            }
+            bsavedata = true;
+            SavedataFolder = folder;
+            string TempFolder = Path.Combine(SavedataFolder, "Temp\\");
+            pathDataUnit = Path.Combine(TempFolder, "DataUnit.json");
+            pathDataUnitDie = Path.Combine(TempFolder, "DataUnitDie.json");
+            pathDataWorld = Path.Combine(TempFolder, "DataWorld.json");
+            pathDataMap = Path.Combine(TempFolder, "DataMap.json");
+            pathDataBuildSchool = Path.Combine(TempFolder, "DataBuildSchool.json");
+            pathDataBuildTown = Path.Combine(TempFolder, "DataBuildTown.json");
+            pathCacheData = Path.Combine(TempFolder, "CacheData.json");
+            // Data of an earlier save is dropped so that it is read anew from this one.
+            joDataUnitDie = joDataMap = joDataBuildSchool = joDataBuildTown = null;
+            joDataUnit = Program.ReadjofromJson(pathDataUnit);
+            joDataWorld = Program.ReadjofromJson(pathDataWorld);
+            PlayerID = (string)joDataWorld["playerUnitID"];
+            textBox1.Text = SavedataFolder;
+            toolStripStatusLabel1.Text = "已读取存档，玩家编号" + PlayerID;
+        }
+
+        /// <summary>
+        /// 结缘：按两个文本框（姓、名，或编号）找第一个匹配的人物，找不到时返回 null。
+        /// </summary>
+        private JObject FindUnit(TextBox surname, TextBox givenname)
+        {
+            List<JToken> units = Program.SearchUnit2(joDataUnit, surname.Text.Trim(), givenname.Text.Trim());
+            if (units.Count == 0) toolStripStatusLabel1.Text = "未找到人物";
+            return units.Count == 0 ? null : (JObject)units[0];
+        }
+
+        private void button3_Click(object sender, EventArgs e)
+        {
+            JObject jo = FindUnit(textBox2, textBox3);
+            if (jo == null) return;
+            joUnitA = jo;
+            UnitAID = (string)jo["o"];
+            RefreshNPCInfo();
+        }
+
+        private void button4_Click(object sender, EventArgs e)
+        {
+            JObject jo = FindUnit(textBox4, textBox5);
+            if (jo == null) return;
+            joUnitB = jo;
+            UnitBID = (string)jo["o"];
+            RefreshNPCInfo();
+        }
+
+        /// <summary>
+        /// 显示甲乙的信息，两人都选定时计算并显示关系与双方好感度。
+        /// </summary>
+        private void RefreshNPCInfo()
+        {
+            richTextBox1.Clear();
+            richTextBox2.Clear();
+            if (joUnitA != null) ShowNPCinfo(joUnitA, richTextBox1);
+            if (joUnitB != null) ShowNPCinfo(joUnitB, richTextBox2);
+            if (joUnitA == null || joUnitB == null) return;
+            shipAB = Program.JudgeRelationshipAB(joUnitA, joUnitB);
+            IntimAtoB = Program.GetIntimAtoB(joUnitA, joUnitB, PlayerID);
+            IntimBtoA = Program.GetIntimAtoB(joUnitB, joUnitA, PlayerID);
+            label1.Text = "甲乙关系：" + shipAB + "  甲对乙好感度" + IntimAtoB + "  乙对甲好感度" + IntimBtoA;
+        }
+
+        private void ShowNPCinfo(JObject joNPC, RichTextBox richTextBox)
         {
             //名字 境界 
             richTextBox.AppendText((string)joNPC["q"]["q"][0] + (string)joNPC["q"]["q"][1]

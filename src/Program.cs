@@ -39,7 +39,7 @@ namespace guigubahuangArtifacts
         {
             // At least 7 files matching *cache* must be present. With fewer, the folder is not
             // treated as a save folder and nothing is written.
-            string[] fileNames = Directory.GetFiles(SavedataFolder, "*cache*");
+            string[] fileNames = Directory.GetFiles(SavedataFolder).Where(f => Path.GetFileName(f).IndexOf("cache", StringComparison.OrdinalIgnoreCase) >= 0).ToArray();
             if (fileNames.Length < 7)
             {
                 return false;
