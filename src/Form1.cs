@@ -58,7 +58,7 @@ namespace guigubahuangArtifacts
         /// <summary>
         /// 解密存档文件夹到 Temp\ 下的 json，并读取人物与世界数据。
         /// </summary>
-        internal void OpenSave(string folder)
+        private void OpenSave(string folder)
         {
             if (!Program.CreateJsons(folder))
             {

@@ -70,7 +70,7 @@ namespace guigubahuangArtifacts.Tests
     }
 
     /// <summary>
-    /// The real Form1, shown, driven through its controls' events.
+    /// The real Form1, shown, driven through its controls' events; a save is opened with 选择存档.
     /// </summary>
     sealed class App : IDisposable
     {
@@ -79,7 +79,9 @@ namespace guigubahuangArtifacts.Tests
         public App(string save = null)
         {
             Form.Show();
-            if (save != null) Form.OpenSave(save);
+            if (save == null) return;
+            Get<FolderBrowserDialog>("folderBrowserDialog1").SelectedPath = save;
+            Modal(() => Click("button1"));
         }
 
         static FieldInfo Field(string name) => typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
