@@ -753,6 +753,7 @@ namespace guigubahuangArtifacts
             // comboBox12
             // 
             this.comboBox12.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox12.ItemHeight = 20;
             this.comboBox12.Location = new System.Drawing.Point(10, 22);
             this.comboBox12.Name = "comboBox12";
             this.comboBox12.Size = new System.Drawing.Size(85, 20);
@@ -761,6 +762,7 @@ namespace guigubahuangArtifacts
             // comboBox13
             // 
             this.comboBox13.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox13.ItemHeight = 20;
             this.comboBox13.Location = new System.Drawing.Point(105, 22);
             this.comboBox13.Name = "comboBox13";
             this.comboBox13.Size = new System.Drawing.Size(85, 20);
@@ -769,6 +771,7 @@ namespace guigubahuangArtifacts
             // comboBox14
             // 
             this.comboBox14.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox14.ItemHeight = 20;
             this.comboBox14.Location = new System.Drawing.Point(200, 22);
             this.comboBox14.Name = "comboBox14";
             this.comboBox14.Size = new System.Drawing.Size(85, 20);
@@ -777,6 +780,7 @@ namespace guigubahuangArtifacts
             // comboBox15
             // 
             this.comboBox15.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox15.ItemHeight = 20;
             this.comboBox15.Location = new System.Drawing.Point(10, 52);
             this.comboBox15.Name = "comboBox15";
             this.comboBox15.Size = new System.Drawing.Size(85, 20);
@@ -785,6 +789,7 @@ namespace guigubahuangArtifacts
             // comboBox16
             // 
             this.comboBox16.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox16.ItemHeight = 20;
             this.comboBox16.Location = new System.Drawing.Point(105, 52);
             this.comboBox16.Name = "comboBox16";
             this.comboBox16.Size = new System.Drawing.Size(85, 20);
@@ -793,6 +798,7 @@ namespace guigubahuangArtifacts
             // comboBox17
             // 
             this.comboBox17.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox17.ItemHeight = 20;
             this.comboBox17.Location = new System.Drawing.Point(200, 52);
             this.comboBox17.Name = "comboBox17";
             this.comboBox17.Size = new System.Drawing.Size(85, 20);
@@ -801,6 +807,7 @@ namespace guigubahuangArtifacts
             // comboBox18
             // 
             this.comboBox18.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox18.ItemHeight = 20;
             this.comboBox18.Location = new System.Drawing.Point(10, 82);
             this.comboBox18.Name = "comboBox18";
             this.comboBox18.Size = new System.Drawing.Size(85, 20);
@@ -809,6 +816,7 @@ namespace guigubahuangArtifacts
             // comboBox19
             // 
             this.comboBox19.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox19.ItemHeight = 20;
             this.comboBox19.Location = new System.Drawing.Point(105, 82);
             this.comboBox19.Name = "comboBox19";
             this.comboBox19.Size = new System.Drawing.Size(85, 20);
@@ -817,6 +825,7 @@ namespace guigubahuangArtifacts
             // comboBox20
             // 
             this.comboBox20.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox20.ItemHeight = 20;
             this.comboBox20.Location = new System.Drawing.Point(200, 82);
             this.comboBox20.Name = "comboBox20";
             this.comboBox20.Size = new System.Drawing.Size(85, 20);
@@ -895,6 +904,7 @@ namespace guigubahuangArtifacts
             // comboBox11
             // 
             this.comboBox11.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox11.ItemHeight = 20;
             this.comboBox11.FormattingEnabled = true;
             this.comboBox11.Items.AddRange(new object[] {
             "1人族",

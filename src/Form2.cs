@@ -11,8 +11,10 @@ namespace guigubahuangArtifacts
         public Form2()
         {
             Text = "逆天 道魂融合规则";
-            ClientSize = new Size(460, 180);
+            ClientSize = new Size(460, 200);
             StartPosition = FormStartPosition.CenterParent;
+            Button ok = new Button { Text = "确定", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom, Height = 30 };
+            AcceptButton = CancelButton = ok;
             Controls.Add(new TextBox
             {
                 Multiline = true,
@@ -24,6 +26,7 @@ namespace guigubahuangArtifacts
                     + "3. 每组的第一个道魂必须同时出现在另外两组之中。\r\n"
                     + "勾选“检查融合规则”后，不符合规则的道魂无法修改保存。"
             });
+            Controls.Add(ok);
         }
     }
 }
