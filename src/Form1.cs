@@ -50,16 +50,13 @@ namespace guigubahuangArtifacts
             }
         }
 
+        /// <summary>
+        /// 选择存档：解密存档文件夹到 Temp\ 下的 json，并读取人物与世界数据。
+        /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            if (folderBrowserDialog1.ShowDialog() == DialogResult.OK) OpenSave(folderBrowserDialog1.SelectedPath);
-        }
-
-        /// <summary>
-        /// 解密存档文件夹到 Temp\ 下的 json，并读取人物与世界数据。
-        /// </summary>
-        private void OpenSave(string folder)
-        {
+            if (folderBrowserDialog1.ShowDialog() != DialogResult.OK) return;
+            string folder = folderBrowserDialog1.SelectedPath;
             if (!Program.CreateJsons(folder))
             {
                 toolStripStatusLabel1.Text = "所选文件夹不是存档（存档文件少于7个）";
@@ -75,8 +72,9 @@ namespace guigubahuangArtifacts
             pathDataBuildSchool = Path.Combine(TempFolder, "DataBuildSchool.json");
             pathDataBuildTown = Path.Combine(TempFolder, "DataBuildTown.json");
             pathCacheData = Path.Combine(TempFolder, "CacheData.json");
-            // Data of an earlier save is dropped so that it is read anew from this one.
-            joDataUnitDie = joDataMap = joDataBuildSchool = joDataBuildTown = null;
+            // Data and units of an earlier save are dropped, so that nothing of it is written into this one.
+            joDataUnitDie = joDataMap = joDataBuildSchool = joDataBuildTown = joUnitA = joUnitB = joUnitRefine = joPlayer = joSchool = null;
+            bCheckRein = false;
             joDataUnit = Program.ReadjofromJson(pathDataUnit);
             joDataWorld = Program.ReadjofromJson(pathDataWorld);
             PlayerID = (string)joDataWorld["playerUnitID"];

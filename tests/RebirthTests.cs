@@ -89,6 +89,31 @@ namespace guigubahuangArtifacts.Tests
         }
 
         [Fact]
+        public void ResettingTheRebornPlayerLeavesAFreshGradeOneUnit()
+        {
+            JObject unit = Save.Unit("P1", "转", "世", 600, 1, 12);
+            foreach (JProperty field in JObject.Parse("{w:{q:1,w:2,e:3,r:4,t:5},a:'',s:'x',d:'x',f:['1','2','3','4','5','6','7','8'],g:'x',h:['1','2','3','4','5'],j:['1','2','3'],"
+                + "k:{X:{q:{w:[0,0,7,0,0,0]}},P1:{q:{w:[0,0,7,1,0,0]}}},z:{allProps:[{w:[0,42,1]},{w:[0,10001,9]}],lastUsePropsPillMonth:{a:1},totalSchoolMoney:5}}").Properties())
+                unit[field.Name] = field.Value;
+            string save = Save.Make(), file = Path.Combine(save, "reborn.json");
+            Program.WritejotoJson(file, unit);
+            using (var app = new App(save))
+            {
+                Import(app, file);
+                app.Get<RadioButton>("radioButton19").Checked = true;
+                app.Click("button22");
+                JObject player = (JObject)Save.Temp(save, "DataUnit")["allUnit"]["P1"];
+                Assert.Equal(193, (int)player["q"]["y"]);
+                Assert.Equal(1, (int)player["q"]["x"]);
+                Assert.Empty(player["q"]["qn"]);
+                Assert.Equal("P1", (string)player["a"]);
+                Assert.Equal(JObject.Parse("{P1:{q:{w:[0,0,0,1,0,1]}}}").ToString(), player["k"].ToString());
+                Assert.Equal(JArray.Parse("[{w:[0,10001,500]}]").ToString(), player["z"]["allProps"].ToString());
+                Assert.Equal(1111005, (int)player["l"][0]["q"]);
+            }
+        }
+
+        [Fact]
         public void ALivingNpcsIdReplacesThatNpcAndClearsTiesToIt()
         {
             using (var app = Imported("U2", out string save))
