@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using guigubahuang_SaveEditor_Cryptography;
-using guigubahuangArtifacts;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -86,7 +85,6 @@ namespace guigubahuangArtifacts.Tests
 
         static FieldInfo Field(string name) => typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
         public T Get<T>(string name) => (T)Field(name).GetValue(Form);
-        public void Set(string name, object value) => Field(name).SetValue(Form, value);
         public string Status => Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text;
         public void Type(string textBox, string text) => Get<TextBox>(textBox).Text = text;
 
