@@ -21,6 +21,7 @@ namespace guigubahuangArtifacts
             // existing NPC can be replaced with its relations cleared or copied. A dead unit
             // becomes a new NPC with its relations copied. An unknown id becomes a new NPC with
             // its relations cleared.
+            checkBox2.Enabled = true;
             if (UnitReinID == PlayerID)
             {
                 radioButton22.Enabled = true;

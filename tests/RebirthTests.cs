@@ -149,6 +149,23 @@ namespace guigubahuangArtifacts.Tests
         }
 
         [Fact]
+        public void AMarkedNpcImportedAfterThePlayerCanBeUnmarked()
+        {
+            using (var app = Imported("P1", out string save))
+            {
+                JObject world = app.Get<JObject>("joDataWorld");
+                world["marksUnitID"] = new JArray("U2");
+                Program.WritejotoJson(app.Get<string>("pathDataWorld"), world);
+                Import(app, Exported("U2"));
+                CheckBox mark = app.Get<CheckBox>("checkBox2");
+                Assert.True(mark.Enabled && mark.Checked);
+                mark.Checked = false;
+                app.Click("button22");
+                Assert.Empty(Save.Temp(save, "DataWorld")["marksUnitID"]);
+            }
+        }
+
+        [Fact]
         public void TheFogButtonsOpenEveryPointOrNone()
         {
             using (var app = new App(Save.Make()))
