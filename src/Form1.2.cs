@@ -34,21 +34,21 @@ namespace guigubahuangArtifacts
                             if (Program.AddRelationship(ref joUnitA, ref joUnitB, "亲子关系"))
                             {
                                 Program.AddIntimAB(ref joUnitA, ref joUnitB, PlayerID, BaseIn["亲子关系"]);
-                                // If this x.i entry is an empty string, the step for A's x.i unit
-                                // is skipped.
+                                // If this x.i entry is an empty string, or a spouse no longer
+                                // among the living units, the step for A's x.i unit is skipped.
                                 String UnitBofA = (string)joUnitA["x"]["i"];
-                                if (UnitBofA != string.Empty)
+                                if (UnitBofA != string.Empty && joDataUnit["allUnit"][UnitBofA] != null)
                                 {
                                     // The test below runs after the A-to-B call above, so it sees
                                     // joUnitB as that call left it. Moving it earlier would change
                                     // which branch is taken.
                                     JObject joUnitBtemp = (JObject)joDataUnit["allUnit"][UnitBofA];
                                     //如果B有母亲（同母B就不管了）
-                                    if (((P0(joUnitB) == string.Empty) || (P1(joUnitB) == string.Empty)) && ((int)joUnitBtemp["q"]["y"] - 240 > (int)joUnitB["q"]["y"]) && ((int)joUnitA["q"]["r"] != (int)joUnitB["q"]["r"]))
+                                    if (((P0(joUnitB) == string.Empty) || (P1(joUnitB) == string.Empty)) && ((int)joUnitBtemp["q"]["y"] - 240 > (int)joUnitB["q"]["y"]) && ((int)joUnitA["q"]["r"] != (int)joUnitBtemp["q"]["r"]))
                                     {
                                         // Reached only when P0 or P1 of B is still empty, the q.y
                                         // of the unit from A's x.i exceeds B's q.y by more than
-                                        // 240, and A and B differ in q.r. Example: 1000 against
+                                        // 240, and the couple differs in q.r. Example: 1000 against
                                         // 700 passes, since 1000 - 240 = 760 > 700, but 1000
                                         // against 760 fails.
                                         if (Program.AddRelationship(ref joUnitBtemp, ref joUnitB, "亲子关系"))
@@ -249,8 +249,7 @@ namespace guigubahuangArtifacts
                                 foreach (JToken tj in (JArray)joUnitB["x"]["r"])
                                 {
                                     string UnitIDTemp = (string)tj;
-                                    if (joDataUnit["allUnit"][UnitIDTemp] != null)
-                                        joTemp = (JObject)joDataUnit["allUnit"][UnitIDTemp];
+                                    joTemp = (JObject)joDataUnit["allUnit"][UnitIDTemp];
                                     if (Program.AddRelationship(ref joTemp, ref joUnitA, "义兄弟姐妹关系"))
                                         Program.AddIntimAB(ref joTemp, ref joUnitA, PlayerID, BaseIn["义兄弟姐妹关系"]);
                                     if (joTemp != null)
@@ -263,8 +262,7 @@ namespace guigubahuangArtifacts
                                     foreach (JToken tj in (JArray)joUnitA["x"]["r"])
                                     {
                                         string UnitIDTemp = (string)tj;
-                                        if (joDataUnit["allUnit"][UnitIDTemp] != null)
-                                            joTemp1 = (JObject)joDataUnit["allUnit"][UnitIDTemp];
+                                        joTemp1 = (JObject)joDataUnit["allUnit"][UnitIDTemp];
                                         if (Program.AddRelationship(ref joTemp1, ref joUnitB, "义兄弟姐妹关系"))
                                             Program.AddIntimAB(ref joTemp1, ref joUnitB, PlayerID, BaseIn["义兄弟姐妹关系"]);
                                         if (joTemp1 != null)
@@ -274,14 +272,14 @@ namespace guigubahuangArtifacts
                             JObject joUnitTemp2 = null;
                             // Each id in B's x.w is tied to A, either as 亲子 or as 义理亲子. It uses
                             // the same kind of test as the 亲子关系 case, but weighs A's q.y against
-                            // the child's.
+                            // the child's. An id of no living unit is skipped, here and for A's x.w.
                             if (joUnitB["x"]["w"].HasValues)
                             {
                                 foreach (JToken tj in (JArray)joUnitB["x"]["w"])
                                 {
                                     string UnitIDTemp = (string)tj;
-                                    if (joDataUnit["allUnit"][UnitIDTemp] != null)
-                                        joUnitTemp2 = (JObject)joDataUnit["allUnit"][UnitIDTemp];
+                                    joUnitTemp2 = (JObject)joDataUnit["allUnit"][UnitIDTemp];
+                                    if (joUnitTemp2 == null) continue;
                                     //B第n子
                                     if (((P0(joUnitTemp2) == string.Empty) || (P1(joUnitTemp2) == string.Empty)) && ((int)joUnitA["q"]["y"] - 240 > (int)joUnitTemp2["q"]["y"]) && ((int)joUnitA["q"]["r"] != (int)joUnitB["q"]["r"]))
                                     {
@@ -310,8 +308,8 @@ namespace guigubahuangArtifacts
                                 foreach (JToken tj in (JArray)joUnitA["x"]["w"])
                                 {
                                     string UnitIDTemp = (string)tj;
-                                    if (joDataUnit["allUnit"][UnitIDTemp] != null)
-                                        joUnitTemp3 = (JObject)joDataUnit["allUnit"][UnitIDTemp];
+                                    joUnitTemp3 = (JObject)joDataUnit["allUnit"][UnitIDTemp];
+                                    if (joUnitTemp3 == null) continue;
                                     //A第n子
                                     if (((P0(joUnitTemp3) == string.Empty) || (P1(joUnitTemp3) == string.Empty)) && ((int)joUnitB["q"]["y"] - 240 > (int)joUnitTemp3["q"]["y"]) && ((int)joUnitA["q"]["r"] != (int)joUnitB["q"]["r"]))
                                     {
@@ -523,6 +521,8 @@ namespace guigubahuangArtifacts
             joUnitRein = (JObject)joUnitList[ReinIndex];
             toolStripStatusLabel1.Text = "已找到人物，调出基本信息";
             UnitReinID = (string)joUnitRein["o"];
+            // This unit takes the carry-over's place, so 开始转世 needs a fresh import and check.
+            bCheckRein = false;
             this.ShowNPCinfo(joUnitRein, richTextBox6);
             toolStripStatusLabel1.Text = "查询人物完成";
         }

@@ -277,20 +277,18 @@ namespace guigubahuangArtifacts
             DialogResult resOpenF = openFileDialog1.ShowDialog();
             if (resOpenF == DialogResult.OK)
             {
-                pathUnitRein = openFileDialog1.FileName;
-                joUnitRein = Program.ReadjofromJson(pathUnitRein);
+                // The file is read apart from the carry-over unit, which stays as CheckRein checked it.
+                JObject joModel = Program.ReadjofromJson(openFileDialog1.FileName);
                 // A file counts as a single character only if it has q, o and x.
-                if (joUnitRein != null && joUnitRein["q"] != null && joUnitRein["o"] != null && joUnitRein["x"] != null)
+                if (joModel != null && joModel["q"] != null && joModel["o"] != null && joModel["x"] != null)
                 {
-                    UnitReinID = (string)joUnitRein["o"];
                     // The school's apprenticeModel is taken from the loaded character's q.e.
-                    joSchool["apprenticeModel"] = joUnitRein["q"]["e"];
+                    joSchool["apprenticeModel"] = joModel["q"]["e"];
                     toolStripStatusLabel1.Text = "宗内小师妹替换成功";
                 }
                 else
                 {
                     toolStripStatusLabel1.Text = "非正确单人信息文件，请重新导入";
-                    joUnitRein = null;
                 }
             }
         }
@@ -529,10 +527,15 @@ namespace guigubahuangArtifacts
             // already set costs nothing. Removing a mark gives no refund.
             if (checkBox6.Checked) if (!string.IsNullOrEmpty(UnitRefineID) && (joDataWorld["marksUnitID"] as JArray).FirstOrDefault(i => (string)i == UnitRefineID) == null)
                 {
-                    (joDataWorld["marksUnitID"] as JArray).Add(UnitRefineID);
                     // The cost is taken from the player's prop whose w[1] is 10001, reduced by
-                    // w[2].
+                    // w[2]. Without enough of it nothing is marked or saved.
                     JToken shenshi = (joPlayer["z"]["allProps"] as JArray).FirstOrDefault(i => (int)i["w"][1] == 10001);
+                    if (shenshi == null || (int)shenshi["w"][2] < Markcost)
+                    {
+                        MessageBox.Show("灵石不足" + Markcost + "，无法神念标记！");
+                        return;
+                    }
+                    (joDataWorld["marksUnitID"] as JArray).Add(UnitRefineID);
                     shenshi["w"][2] = (int)shenshi["w"][2] - Markcost;
                 }
             if (!checkBox6.Checked) (joDataWorld["marksUnitID"] as JArray).Where(i => (string)i == UnitRefineID).ToList().ForEach(i => i.Remove());

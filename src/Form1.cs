@@ -481,8 +481,7 @@ namespace guigubahuangArtifacts
                     if (joUnitB["x"]["r"].HasValues)
                         foreach (string id in joUnitB["x"]["r"])
                         {
-                            if (joDataUnit["allUnit"][id] != null)
-                                我A = (JObject)joDataUnit["allUnit"][id];
+                            我A = (JObject)joDataUnit["allUnit"][id];
                             if (Program.ReleaseRelation(ref 我A, UnitAID, "brotherBack") & Program.ReleaseRelation(ref joUnitA, id, "brotherBack"))
                                 Program.AddIntimAB(ref 我A, ref joUnitA, PlayerID, -BaseIn["义兄弟姐妹关系"]);
                             if (我A != null) joDataUnit["allUnit"][id] = 我A;
@@ -492,8 +491,7 @@ namespace guigubahuangArtifacts
                     if (joUnitA["x"]["r"].HasValues)
                         foreach (string id in joUnitA["x"]["r"])
                         {
-                            if (joDataUnit["allUnit"][id] != null)
-                                我B = (JObject)joDataUnit["allUnit"][id];
+                            我B = (JObject)joDataUnit["allUnit"][id];
                             if (Program.ReleaseRelation(ref 我B, UnitBID, "brotherBack") & Program.ReleaseRelation(ref joUnitB, id, "brotherBack"))
                                 Program.AddIntimAB(ref 我B, ref joUnitB, PlayerID, -BaseIn["义兄弟姐妹关系"]);
                             if (我B != null) joDataUnit["allUnit"][id] = 我B;
@@ -503,8 +501,7 @@ namespace guigubahuangArtifacts
                     if (joUnitB["x"]["w"].HasValues)
                         foreach (string id in joUnitB["x"]["w"])
                         {
-                            if (joDataUnit["allUnit"][id] != null)
-                                我父A = (JObject)joDataUnit["allUnit"][id];
+                            我父A = (JObject)joDataUnit["allUnit"][id];
                             if (Program.ReleaseRelation(ref 我父A, UnitAID, "parentBack") & Program.ReleaseRelation(ref joUnitA, id, "childrenBack"))
                                 Program.AddIntimAB(ref joUnitA, ref 我父A, PlayerID, -BaseIn["义理亲子关系"]);
                             if (我父A != null) joDataUnit["allUnit"][id] = 我父A;
@@ -514,8 +511,7 @@ namespace guigubahuangArtifacts
                     if (joUnitA["x"]["w"].HasValues)
                         foreach (string id in joUnitA["x"]["w"])
                         {
-                            if (joDataUnit["allUnit"][id] != null)
-                                我父B = (JObject)joDataUnit["allUnit"][id];
+                            我父B = (JObject)joDataUnit["allUnit"][id];
                             if (Program.ReleaseRelation(ref 我父B, UnitBID, "parentBack") & Program.ReleaseRelation(ref joUnitB, id, "childrenBack"))
                                 Program.AddIntimAB(ref joUnitB, ref 我父B, PlayerID, -BaseIn["义理亲子关系"]);
                             if (我父B != null) joDataUnit["allUnit"][id] = 我父B;
@@ -547,8 +543,7 @@ namespace guigubahuangArtifacts
                     if (joUnitA["x"]["w"].HasValues)
                         foreach (string id in joUnitA["x"]["w"])
                         {
-                            if (joDataUnit["allUnit"][id] != null)
-                                子女甲 = (JObject)joDataUnit["allUnit"][id];
+                            子女甲 = (JObject)joDataUnit["allUnit"][id];
                             if (Program.ReleaseRelation(ref 子女甲, UnitBID, "brotherBack") & Program.ReleaseRelation(ref joUnitB, id, "brotherBack"))
                                 Program.AddIntimAB(ref joUnitB, ref 子女甲, PlayerID, -BaseIn["义兄弟姐妹关系"]);
                             if (子女甲 != null) joDataUnit["allUnit"][id] = 子女甲;
@@ -558,8 +553,7 @@ namespace guigubahuangArtifacts
                     if (joUnitB["x"]["w"].HasValues)
                         foreach (string id in joUnitB["x"]["w"])
                         {
-                            if (joDataUnit["allUnit"][id] != null)
-                                子女乙 = (JObject)joDataUnit["allUnit"][id];
+                            子女乙 = (JObject)joDataUnit["allUnit"][id];
                             if (Program.ReleaseRelation(ref 子女乙, UnitAID, "brotherBack") & Program.ReleaseRelation(ref joUnitA, id, "brotherBack"))
                                 Program.AddIntimAB(ref joUnitA, ref 子女乙, PlayerID, -BaseIn["义兄弟姐妹关系"]);
                             if (子女乙 != null) joDataUnit["allUnit"][id] = 子女乙;

@@ -428,7 +428,7 @@ namespace guigubahuangArtifacts
             {
                 string unitid = unitids.Name;
                 if (unitid == PlayerID) continue;
-                int intimtoplayer = (int)joDataUnit["allUnit"][unitid]["x"]["s"];
+                decimal intimtoplayer = (decimal)joDataUnit["allUnit"][unitid]["x"]["s"];
                 if (intimtoplayer != 0)
                 {
                     JToken exchidlist = joDataUnit["allUnit"][unitid]["x"]["d"];
@@ -446,7 +446,7 @@ namespace guigubahuangArtifacts
                 if (unitid == UnitExchID) continue;
                 if (joDataUnit["allUnit"][unitid]["x"]["d"][UnitExchID] != null)
                 {
-                    int intimtoplayer = (int)joDataUnit["allUnit"][unitid]["x"]["d"][UnitExchID];
+                    decimal intimtoplayer = (decimal)joDataUnit["allUnit"][unitid]["x"]["d"][UnitExchID];
                     joDataUnit["allUnit"][unitid]["x"]["s"] = intimtoplayer;
                     JToken exchidlist = joDataUnit["allUnit"][unitid]["x"]["d"];
                     exchidlist[UnitExchID].Parent.Remove();
@@ -525,8 +525,9 @@ namespace guigubahuangArtifacts
         public static List<JToken> SelectUnitfromjo2(JObject jo, string name0, string name1)
         {
             // Matches units whose q.q[0] and q.q[1] equal name0 and name1 exactly, searching
-            // anywhere under allUnit.
-            string s = "$.allUnit..[?(@.q.q[0]=='" + name0 + "' && @.q.q[1]=='" + name1 + "')]";
+            // anywhere under allUnit. Backslashes and quotes in the names are escaped for the query.
+            Func<string, string> quoted = name => (name ?? "").Replace("\\", "\\\\").Replace("'", "\\'");
+            string s = "$.allUnit..[?(@.q.q[0]=='" + quoted(name0) + "' && @.q.q[1]=='" + quoted(name1) + "')]";
             return jo.SelectTokens(s).ToList();
         }
 
@@ -673,6 +674,8 @@ namespace guigubahuangArtifacts
         }
 
         private static string UUIDGenerateChars = "abcdefghijklmnopqrstuvvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789";
+        // One generator for every call: ids made in the same millisecond still differ.
+        private static readonly Random UUIDRandom = new Random();
 
         /// <summary>
         /// Builds a 6-character id, since i runs from 0 to 5, from UUIDGenerateChars.
@@ -680,10 +683,9 @@ namespace guigubahuangArtifacts
         public static string GenerateUUID()
         {
             int max = UUIDGenerateChars.Length - 1;
-            Random rand = new Random(System.DateTime.Now.Millisecond);
             string uuid = "";
             for (int i = 0; i <= 5; i++)
-                uuid += UUIDGenerateChars[rand.Next(0, max)];
+                uuid += UUIDGenerateChars[UUIDRandom.Next(0, max + 1)];
             return uuid;
         }
 

@@ -56,6 +56,32 @@ namespace guigubahuangArtifacts.Tests
             }
         }
 
+        [Fact]
+        public void UnitsLoadedAfterTheCheckDoNotTakeTheCarryOversPlace()
+        {
+            string save = Save.Make(Save.Unit("U2", "赵", "二"));
+            using (var app = new App(save))
+            {
+                Import(app, Exported("N9"));
+                JObject model = Save.Unit("N8", "宗", "模", 600);
+                model["q"]["e"] = new JObject { ["m"] = 8 };
+                string modelFile = Path.Combine(save, "model.json");
+                Program.WritejotoJson(modelFile, model);
+                Import(app, modelFile, "button24");
+                app.Click("button22");
+                JObject units = Save.Temp(save, "DataUnit");
+                Assert.Equal(58, (int)units["allUnit"]["N9"]["e"]);
+                Assert.Null(units["allUnit"]["N8"]);
+                Assert.Equal(8, (int)Save.Temp(save, "DataBuildSchool")["allBuild"]["S1"]["apprenticeModel"]["m"]);
+
+                Import(app, Exported("N7"));
+                app.Type("textBox11", "U2");
+                app.Click("button15");
+                app.Click("button22");
+                Assert.Equal("请先导入转世人物并检查", app.Status);
+            }
+        }
+
         static App Imported(string id, out string save, int grade = 10)
         {
             JObject living = Save.Unit("U2", "赵", "二");

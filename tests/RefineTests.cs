@@ -86,6 +86,23 @@ namespace guigubahuangArtifacts.Tests
         }
 
         [Fact]
+        public void AMarkThePlayerCannotPayForIsRefusedAndNothingIsWritten()
+        {
+            using (var app = Searched("钱", "三", out string save))
+            {
+                JArray props = (JArray)app.Get<JObject>("joPlayer")["z"]["allProps"];
+                props[0]["w"][2] = 3999;
+                app.Get<CheckBox>("checkBox6").Checked = true;
+                string before = System.IO.File.ReadAllText(app.Get<string>("pathDataWorld"));
+                app.Modal(() => app.Click("button29"));
+                props.RemoveAll();
+                app.Modal(() => app.Click("button29"));
+                Assert.Equal(before, System.IO.File.ReadAllText(app.Get<string>("pathDataWorld")));
+                Assert.DoesNotContain("U3", Save.Read(save, "DataWorld")["marksUnitID"].Values<string>());
+            }
+        }
+
+        [Fact]
         public void TheFusionRuleAndTheHunpoSumFollowTheirComments()
         {
             using (var app = Searched("钱", "三", out string save))

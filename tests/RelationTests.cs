@@ -8,9 +8,9 @@ namespace guigubahuangArtifacts.Tests
 {
     public class RelationTests
     {
-        static App Pair(out string save, JObject a, JObject b)
+        static App Pair(out string save, JObject a, JObject b, params JObject[] kin)
         {
-            save = Save.Make(a, b);
+            save = Save.Make(new[] { a, b }.Concat(kin).ToArray());
             var app = new App(save);
             app.Type("textBox2", (string)a["q"]["q"][0]);
             app.Type("textBox3", (string)a["q"]["q"][1]);
@@ -48,6 +48,59 @@ namespace guigubahuangArtifacts.Tests
                 Assert.Equal("", (string)units["allUnit"]["U2"]["x"]["i"]);
                 Assert.Equal(0m, (decimal)units["allUnit"]["U1"]["x"]["d"]["U2"]);
                 Assert.Contains("普通关系", app.Get<Label>("label1").Text);
+            }
+        }
+
+        [Fact]
+        public void MarryingAndPartingReachTheLivingKinAndSkipTheDead()
+        {
+            // D1, D2 and D3 are ids of no living unit, each after a living one or alone.
+            JObject a = Save.Unit("U1", "王", "大", 700), b = Save.Unit("U2", "赵", "二", 500, 2);
+            JObject sister = Save.Unit("U3", "赵", "三", 500, 2), child = Save.Unit("U4", "赵", "四", 100);
+            b["x"]["r"] = new JArray("U3", "D1");
+            sister["x"]["r"] = new JArray("U2");
+            b["x"]["w"] = new JArray("U4", "D2");
+            child["x"]["q"] = new JArray("", "U2");
+            a["x"]["w"] = new JArray("D3");
+            using (var app = Pair(out string save, a, b, sister, child))
+            {
+                Bond(app, "夫妻关系");
+                JObject units = (JObject)Save.Temp(save, "DataUnit")["allUnit"];
+                Assert.Equal(new[] { "U1" }, units["U3"]["x"]["u"].Values<string>());
+                Assert.Equal("U1", (string)units["U4"]["x"]["q"][0]);
+                Bond(app, "普通关系");
+                units = (JObject)Save.Temp(save, "DataUnit")["allUnit"];
+                Assert.Empty(units["U3"]["x"]["u"]);
+                Assert.Equal(new[] { "P1", "U1", "U2", "U3", "U4" }, units.Properties().Select(p => p.Name));
+            }
+        }
+
+        [Fact]
+        public void AParentsSpouseBecomesTheOtherParentUnlessDeadAndDeadChildrenAreSkipped()
+        {
+            // Father and son share q.r; the father's wife is of the other one.
+            JObject father = Save.Unit("U1", "王", "大", 700), wife = Save.Unit("U3", "孙", "三", 700, 2);
+            father["x"]["i"] = "U3";
+            wife["x"]["i"] = "U1";
+            using (var app = Pair(out string save, father, Save.Unit("U2", "王", "二", 300), wife))
+            {
+                Bond(app, "亲子关系");
+                Assert.Equal(new[] { "U1", "U3" }, Save.Temp(save, "DataUnit")["allUnit"]["U2"]["x"]["q"].Values<string>());
+            }
+            // A widower, whose spouse D1 is dead, with a living child U4 and a dead one D2.
+            JObject widower = Save.Unit("U1", "王", "大", 700), child = Save.Unit("U4", "王", "四", 200);
+            widower["x"]["i"] = "D1";
+            widower["x"]["w"] = new JArray("U4", "D2");
+            child["x"]["q"] = new JArray("U1", "");
+            using (var app = Pair(out string save, widower, Save.Unit("U2", "王", "二", 300), child))
+            {
+                Bond(app, "亲子关系");
+                JObject units = (JObject)Save.Temp(save, "DataUnit")["allUnit"];
+                Assert.Equal(new[] { "U1", "" }, units["U2"]["x"]["q"].Values<string>());
+                Bond(app, "普通关系");
+                units = (JObject)Save.Temp(save, "DataUnit")["allUnit"];
+                Assert.Equal(new[] { "", "" }, units["U2"]["x"]["q"].Values<string>());
+                Assert.Equal(new[] { "P1", "U1", "U2", "U4" }, units.Properties().Select(p => p.Name));
             }
         }
 
@@ -174,6 +227,7 @@ namespace guigubahuangArtifacts.Tests
         public void GenerateUUIDGivesSixCharactersOfItsAlphabet()
         {
             Assert.Matches("^[a-zA-Z0-9]{6}$", Program.GenerateUUID());
+            Assert.NotEqual(Program.GenerateUUID(), Program.GenerateUUID());
         }
     }
 }
