@@ -306,38 +306,38 @@ namespace guigubahuangArtifacts
             if (joUnitA == null || joUnitB == null || newshipAB == null || shipAB == null) return;
             else if (UnitAID == UnitBID) return;
             toolStripStatusLabel1.Text = "转关系前置条件判断";
-            string working20ID = null;
+            string refusal = null;
             // The threshold comes from the current relation shipAB, not the new one, because that
             // is the amount ToOrdinaryRelation later subtracts. Appending to a null string gives
-            // just the appended text, so working20ID stays null only if every check passes.
-            if (newshipAB != "普通关系" & IntimAtoB < BaseIn[shipAB]) working20ID += "甲对乙好感度不足" + BaseIn[shipAB] + "；";
-            if (newshipAB != "普通关系" & IntimBtoA < BaseIn[shipAB]) working20ID += "乙对甲好感度不足" + BaseIn[shipAB] + "；";
+            // just the appended text, so refusal stays null only if every check passes.
+            if (newshipAB != "普通关系" & IntimAtoB < BaseIn[shipAB]) refusal += "甲对乙好感度不足" + BaseIn[shipAB] + "；";
+            if (newshipAB != "普通关系" & IntimBtoA < BaseIn[shipAB]) refusal += "乙对甲好感度不足" + BaseIn[shipAB] + "；";
             switch (newshipAB)
             {
                 case "亲子关系":
                     // Age "y" is kept in months, as the /12 in the display shows, so 240 is 20
                     // years. For example, A at 600 and B at 372 gives 600 - 240 = 360 < 372, so
                     // the check fails.
-                    if ((int)joUnitA["q"]["y"] - 240 < (int)joUnitB["q"]["y"]) working20ID += "甲年龄没有大于乙20岁；";
+                    if ((int)joUnitA["q"]["y"] - 240 < (int)joUnitB["q"]["y"]) refusal += "甲年龄没有大于乙20岁；";
                     // B may already have two parents only when A is one of them.
                     if (Program.RelationBinA(joUnitB, UnitAID) != "parent" & P0(joUnitB) != string.Empty & P1(joUnitB) != string.Empty)
-                        working20ID += "乙已有双亲；";
+                        refusal += "乙已有双亲；";
                     break;
                 case "非婚亲子关系":
-                    if ((int)joUnitA["q"]["y"] - 240 < (int)joUnitB["q"]["y"]) working20ID += "甲年龄没有大于乙20岁；";
+                    if ((int)joUnitA["q"]["y"] - 240 < (int)joUnitB["q"]["y"]) refusal += "甲年龄没有大于乙20岁；";
                     if (Program.RelationBinA(joUnitB, UnitAID) != "parent" & P0(joUnitB) != string.Empty & P1(joUnitB) != string.Empty)
-                        working20ID += "乙已有双亲；";
+                        refusal += "乙已有双亲；";
                     break;
                 case "兄弟姐妹关系":
                     // This passes when at least one of the four calls returns "parent", meaning
                     // one side's parent is listed as a parent of the other side.
                     if (Program.RelationBinA(joUnitA, P0(joUnitB)) != "parent" & Program.RelationBinA(joUnitA, P1(joUnitB)) != "parent"
                         & Program.RelationBinA(joUnitB, P0(joUnitA)) != "parent" & Program.RelationBinA(joUnitB, P1(joUnitA)) != "parent")
-                        working20ID += "双方已有不同的双亲；";
+                        refusal += "双方已有不同的双亲；";
                     break;
                 case "义理亲子关系":
                     // Adoptive parent must be strictly older, with no 20-year gap.
-                    if (!((int)joUnitA["q"]["y"] > (int)joUnitB["q"]["y"])) working20ID += "甲年龄没有大于乙；";
+                    if (!((int)joUnitA["q"]["y"] > (int)joUnitB["q"]["y"])) refusal += "甲年龄没有大于乙；";
                     break;
                 case "义兄弟姐妹关系":
                     break;
@@ -346,23 +346,23 @@ namespace guigubahuangArtifacts
                     // Re-marrying the current spouse is allowed.
                     if (!(((string)joUnitA["x"]["i"] == string.Empty || (string)joUnitA["x"]["i"] == UnitBID)
                          && ((string)joUnitB["x"]["i"] == string.Empty || (string)joUnitB["x"]["i"] == UnitAID)))
-                        working20ID += "甲或乙已与他人有夫妻关系；";
+                        refusal += "甲或乙已与他人有夫妻关系；";
                     break;
                 case "道侣关系":
                     break;
                 case "师徒关系":
                     // Rank "d" must be strictly higher, so equal ranks are refused.
-                    if (!((int)joUnitA["q"]["d"] > (int)joUnitB["q"]["d"])) working20ID += "甲境界不高于乙；";
+                    if (!((int)joUnitA["q"]["d"] > (int)joUnitB["q"]["d"])) refusal += "甲境界不高于乙；";
                     break;
                 default:
                     break;
             }
             // Any failed check stops everything before save data is touched, and all reasons are
             // shown together.
-            if (working20ID != null)
+            if (refusal != null)
             {
-                working20ID += "无法转为新关系！";
-                MessageBox.Show(working20ID);
+                refusal += "无法转为新关系！";
+                MessageBox.Show(refusal);
                 return;
             }
             else
@@ -375,7 +375,7 @@ namespace guigubahuangArtifacts
                 ToOrdinaryRelation();
 
                 #endregion
-                #region 设立新的均为新关系的关系写法及 “结果转Json数据变量”
+                #region 设立新关系
 
                 // "普通关系" needs only the reset above.
                 if (newshipAB != "普通关系")
