@@ -36,52 +36,52 @@ namespace guigubahuangArtifacts
                                 Program.AddIntimAB(ref joUnitA, ref joUnitB, PlayerID, BaseIn["亲子关系"]);
                                 // If this x.i entry is an empty string, or a spouse no longer
                                 // among the living units, the step for A's x.i unit is skipped.
-                                String UnitBofA = (string)joUnitA["x"]["i"];
-                                if (UnitBofA != string.Empty && joDataUnit["allUnit"][UnitBofA] != null)
+                                string SpouseID = (string)joUnitA["x"]["i"];
+                                if (SpouseID != string.Empty && joDataUnit["allUnit"][SpouseID] != null)
                                 {
                                     // The test below runs after the A-to-B call above, so it sees
                                     // joUnitB as that call left it. Moving it earlier would change
                                     // which branch is taken.
-                                    JObject joUnitBtemp = (JObject)joDataUnit["allUnit"][UnitBofA];
+                                    JObject joSpouse = (JObject)joDataUnit["allUnit"][SpouseID];
                                     //如果B有母亲（同母B就不管了）
-                                    if (((P0(joUnitB) == string.Empty) || (P1(joUnitB) == string.Empty)) && ((int)joUnitBtemp["q"]["y"] - 240 > (int)joUnitB["q"]["y"]) && ((int)joUnitA["q"]["r"] != (int)joUnitBtemp["q"]["r"]))
+                                    if (((P0(joUnitB) == string.Empty) || (P1(joUnitB) == string.Empty)) && ((int)joSpouse["q"]["y"] - 240 > (int)joUnitB["q"]["y"]) && ((int)joUnitA["q"]["r"] != (int)joSpouse["q"]["r"]))
                                     {
                                         // Reached only when P0 or P1 of B is still empty, the q.y
                                         // of the unit from A's x.i exceeds B's q.y by more than
                                         // 240, and the couple differs in q.r. Example: 1000 against
                                         // 700 passes, since 1000 - 240 = 760 > 700, but 1000
                                         // against 760 fails.
-                                        if (Program.AddRelationship(ref joUnitBtemp, ref joUnitB, "亲子关系"))
-                                            Program.AddIntimAB(ref joUnitBtemp, ref joUnitB, PlayerID, BaseIn["亲子关系"]);
+                                        if (Program.AddRelationship(ref joSpouse, ref joUnitB, "亲子关系"))
+                                            Program.AddIntimAB(ref joSpouse, ref joUnitB, PlayerID, BaseIn["亲子关系"]);
                                     }
                                     else
-                                        if (Program.RelationBinA(joUnitB, UnitBofA) != "parent")
+                                        if (Program.RelationBinA(joUnitB, SpouseID) != "parent")
                                     {
                                         // This is the fallback when the test above fails. A 义理亲子
                                         // tie is added unless RelationBinA already reports this
                                         // unit as B's "parent", so no unit gets both kinds of tie
                                         // to B.
-                                        if (Program.AddRelationship(ref joUnitBtemp, ref joUnitB, "义理亲子关系"))
-                                            Program.AddIntimAB(ref joUnitBtemp, ref joUnitB, PlayerID, BaseIn["义理亲子关系"]);
+                                        if (Program.AddRelationship(ref joSpouse, ref joUnitB, "义理亲子关系"))
+                                            Program.AddIntimAB(ref joSpouse, ref joUnitB, PlayerID, BaseIn["义理亲子关系"]);
                                     }
                                     // Units go into AddRelationship by ref, so the entry under
                                     // this id is refreshed from the variable in case the call
                                     // replaced the object.
-                                    joDataUnit["allUnit"][UnitBofA] = joUnitBtemp;
+                                    joDataUnit["allUnit"][SpouseID] = joSpouse;
                                 }
                                 // Each id in A's x.w gets a 兄弟姐妹 tie with B.
                                 if (joUnitA["x"]["w"].HasValues)
                                 {
                                     foreach (JToken tj in (JArray)joUnitA["x"]["w"])
                                     {
-                                        String UnitAofw = (string)tj;
+                                        string ChildID = (string)tj;
                                         // A missing id gives null here. The null check below keeps
                                         // such an entry from being written into allUnit.
-                                        JObject joUnitAofw = (JObject)joDataUnit["allUnit"][UnitAofw];
-                                        if (Program.AddRelationship(ref joUnitAofw, ref joUnitB, "兄弟姐妹关系"))
-                                            Program.AddIntimAB(ref joUnitAofw, ref joUnitB, PlayerID, BaseIn["兄弟姐妹关系"]);
-                                        if (joUnitAofw != null)
-                                            joDataUnit["allUnit"][UnitAofw] = joUnitAofw;
+                                        JObject joChild = (JObject)joDataUnit["allUnit"][ChildID];
+                                        if (Program.AddRelationship(ref joChild, ref joUnitB, "兄弟姐妹关系"))
+                                            Program.AddIntimAB(ref joChild, ref joUnitB, PlayerID, BaseIn["兄弟姐妹关系"]);
+                                        if (joChild != null)
+                                            joDataUnit["allUnit"][ChildID] = joChild;
                                     }
                                 }
                                 // A and B are stored last because they pass by ref through every
@@ -116,24 +116,24 @@ namespace guigubahuangArtifacts
                             {
                                 foreach (JToken tj in (JArray)joUnitA["x"]["r"])
                                 {
-                                    String UnitAofw = (string)tj;
-                                    JObject joUnitAofw = (JObject)joDataUnit["allUnit"][UnitAofw];
-                                    if (Program.AddRelationship(ref joUnitAofw, ref joUnitB, "兄弟姐妹关系"))
-                                        Program.AddIntimAB(ref joUnitAofw, ref joUnitB, PlayerID, BaseIn["兄弟姐妹关系"]);
-                                    if (joUnitAofw != null)
-                                        joDataUnit["allUnit"][UnitAofw] = joUnitAofw;
+                                    string SiblingID = (string)tj;
+                                    JObject joSibling = (JObject)joDataUnit["allUnit"][SiblingID];
+                                    if (Program.AddRelationship(ref joSibling, ref joUnitB, "兄弟姐妹关系"))
+                                        Program.AddIntimAB(ref joSibling, ref joUnitB, PlayerID, BaseIn["兄弟姐妹关系"]);
+                                    if (joSibling != null)
+                                        joDataUnit["allUnit"][SiblingID] = joSibling;
                                 }
                             }
                             if (joUnitB["x"]["r"].HasValues)
                             {
                                 foreach (JToken tj in (JArray)joUnitB["x"]["r"])
                                 {
-                                    String UnitAofw = (string)tj;
-                                    JObject joUnitAofw = (JObject)joDataUnit["allUnit"][UnitAofw];
-                                    if (Program.AddRelationship(ref joUnitAofw, ref joUnitA, "兄弟姐妹关系"))
-                                        Program.AddIntimAB(ref joUnitAofw, ref joUnitA, PlayerID, BaseIn["兄弟姐妹关系"]);
-                                    if (joUnitAofw != null)
-                                        joDataUnit["allUnit"][UnitAofw] = joUnitAofw;
+                                    string SiblingID = (string)tj;
+                                    JObject joSibling = (JObject)joDataUnit["allUnit"][SiblingID];
+                                    if (Program.AddRelationship(ref joSibling, ref joUnitA, "兄弟姐妹关系"))
+                                        Program.AddIntimAB(ref joSibling, ref joUnitA, PlayerID, BaseIn["兄弟姐妹关系"]);
+                                    if (joSibling != null)
+                                        joDataUnit["allUnit"][SiblingID] = joSibling;
                                 }
                             }
                             joDataUnit["allUnit"][UnitAID] = joUnitA;
@@ -151,12 +151,12 @@ namespace guigubahuangArtifacts
                             {
                                 foreach (JToken tj in (JArray)joUnitA["x"]["w"])
                                 {
-                                    String UnitAofw = (string)tj;
-                                    JObject joUnitAofw = (JObject)joDataUnit["allUnit"][UnitAofw];
-                                    if (Program.AddRelationship(ref joUnitAofw, ref joUnitB, "义兄弟姐妹关系"))
-                                        Program.AddIntimAB(ref joUnitAofw, ref joUnitB, PlayerID, BaseIn["义兄弟姐妹关系"]);
-                                    if (joUnitAofw != null)
-                                        joDataUnit["allUnit"][UnitAofw] = joUnitAofw;
+                                    string ChildID = (string)tj;
+                                    JObject joChild = (JObject)joDataUnit["allUnit"][ChildID];
+                                    if (Program.AddRelationship(ref joChild, ref joUnitB, "义兄弟姐妹关系"))
+                                        Program.AddIntimAB(ref joChild, ref joUnitB, PlayerID, BaseIn["义兄弟姐妹关系"]);
+                                    if (joChild != null)
+                                        joDataUnit["allUnit"][ChildID] = joChild;
                                 }
                             }
                             joDataUnit["allUnit"][UnitAID] = joUnitA;
@@ -175,24 +175,24 @@ namespace guigubahuangArtifacts
                             {
                                 foreach (JToken tj in (JArray)joUnitA["x"]["u"])
                                 {
-                                    String UnitAofw = (string)tj;
-                                    JObject joUnitAofw = (JObject)joDataUnit["allUnit"][UnitAofw];
-                                    if (Program.AddRelationship(ref joUnitAofw, ref joUnitB, "义兄弟姐妹关系"))
-                                        Program.AddIntimAB(ref joUnitAofw, ref joUnitB, PlayerID, BaseIn["义兄弟姐妹关系"]);
-                                    if (joUnitAofw != null)
-                                        joDataUnit["allUnit"][UnitAofw] = joUnitAofw;
+                                    string SiblingID = (string)tj;
+                                    JObject joSibling = (JObject)joDataUnit["allUnit"][SiblingID];
+                                    if (Program.AddRelationship(ref joSibling, ref joUnitB, "义兄弟姐妹关系"))
+                                        Program.AddIntimAB(ref joSibling, ref joUnitB, PlayerID, BaseIn["义兄弟姐妹关系"]);
+                                    if (joSibling != null)
+                                        joDataUnit["allUnit"][SiblingID] = joSibling;
                                 }
                             }
                             if (joUnitB["x"]["u"].HasValues)
                             {
                                 foreach (JToken tj in (JArray)joUnitB["x"]["u"])
                                 {
-                                    String UnitAofw = (string)tj;
-                                    JObject joUnitAofw = (JObject)joDataUnit["allUnit"][UnitAofw];
-                                    if (Program.AddRelationship(ref joUnitAofw, ref joUnitA, "义兄弟姐妹关系"))
-                                        Program.AddIntimAB(ref joUnitAofw, ref joUnitA, PlayerID, BaseIn["义兄弟姐妹关系"]);
-                                    if (joUnitAofw != null)
-                                        joDataUnit["allUnit"][UnitAofw] = joUnitAofw;
+                                    string SiblingID = (string)tj;
+                                    JObject joSibling = (JObject)joDataUnit["allUnit"][SiblingID];
+                                    if (Program.AddRelationship(ref joSibling, ref joUnitA, "义兄弟姐妹关系"))
+                                        Program.AddIntimAB(ref joSibling, ref joUnitA, PlayerID, BaseIn["义兄弟姐妹关系"]);
+                                    if (joSibling != null)
+                                        joDataUnit["allUnit"][SiblingID] = joSibling;
                                 }
                             }
                             joDataUnit["allUnit"][UnitAID] = joUnitA;
@@ -206,70 +206,67 @@ namespace guigubahuangArtifacts
                         {
                             Program.AddIntimAB(ref joUnitA, ref joUnitB, PlayerID, BaseIn["夫妻关系"]);
 
-                            JObject joUnitTemp;
+                            JObject joParent;
                             // P0 and P1 of B each get a 义理亲子 tie with A, and then those of A get
                             // one with B. An empty result skips that side.
                             if (P0(joUnitB) != string.Empty)
                             {
                                 
-                                joUnitTemp = (JObject)joDataUnit["allUnit"][P0(joUnitB)];
-                                if (Program.AddRelationship(ref joUnitTemp, ref joUnitA, "义理亲子关系"))
-                                    Program.AddIntimAB(ref joUnitTemp, ref joUnitA, PlayerID, BaseIn["义理亲子关系"]);
-                                if (joUnitTemp != null) joDataUnit["allUnit"][P0(joUnitB)] = joUnitTemp;
+                                joParent = (JObject)joDataUnit["allUnit"][P0(joUnitB)];
+                                if (Program.AddRelationship(ref joParent, ref joUnitA, "义理亲子关系"))
+                                    Program.AddIntimAB(ref joParent, ref joUnitA, PlayerID, BaseIn["义理亲子关系"]);
+                                if (joParent != null) joDataUnit["allUnit"][P0(joUnitB)] = joParent;
                             }
                             if (P1(joUnitB) != string.Empty)
                             {
                                 
-                                joUnitTemp = (JObject)joDataUnit["allUnit"][P1(joUnitB)];
-                                if (Program.AddRelationship(ref joUnitTemp, ref joUnitA, "义理亲子关系"))
-                                    Program.AddIntimAB(ref joUnitTemp, ref joUnitA, PlayerID, BaseIn["义理亲子关系"]);
-                                if (joUnitTemp != null) joDataUnit["allUnit"][P1(joUnitB)] = joUnitTemp;
+                                joParent = (JObject)joDataUnit["allUnit"][P1(joUnitB)];
+                                if (Program.AddRelationship(ref joParent, ref joUnitA, "义理亲子关系"))
+                                    Program.AddIntimAB(ref joParent, ref joUnitA, PlayerID, BaseIn["义理亲子关系"]);
+                                if (joParent != null) joDataUnit["allUnit"][P1(joUnitB)] = joParent;
                             }
 
                             if (P0(joUnitA) != string.Empty)
                             {
-                                joUnitTemp = (JObject)joDataUnit["allUnit"][P0(joUnitA)];
-                                if (Program.AddRelationship(ref joUnitTemp, ref joUnitB, "义理亲子关系"))
-                                    Program.AddIntimAB(ref joUnitTemp, ref joUnitB, PlayerID, BaseIn["义理亲子关系"]);
-                                if (joUnitTemp != null) joDataUnit["allUnit"][P0(joUnitA)] = joUnitTemp;
+                                joParent = (JObject)joDataUnit["allUnit"][P0(joUnitA)];
+                                if (Program.AddRelationship(ref joParent, ref joUnitB, "义理亲子关系"))
+                                    Program.AddIntimAB(ref joParent, ref joUnitB, PlayerID, BaseIn["义理亲子关系"]);
+                                if (joParent != null) joDataUnit["allUnit"][P0(joUnitA)] = joParent;
                             }
                             if (P1(joUnitA) != string.Empty)
                             {
-                                joUnitTemp = (JObject)joDataUnit["allUnit"][P1(joUnitA)];
-                                if (Program.AddRelationship(ref joUnitTemp, ref joUnitB, "义理亲子关系"))
-                                    Program.AddIntimAB(ref joUnitTemp, ref joUnitB, PlayerID, BaseIn["义理亲子关系"]);
-                                if (joUnitTemp != null) joDataUnit["allUnit"][P1(joUnitA)] = joUnitTemp;
+                                joParent = (JObject)joDataUnit["allUnit"][P1(joUnitA)];
+                                if (Program.AddRelationship(ref joParent, ref joUnitB, "义理亲子关系"))
+                                    Program.AddIntimAB(ref joParent, ref joUnitB, PlayerID, BaseIn["义理亲子关系"]);
+                                if (joParent != null) joDataUnit["allUnit"][P1(joUnitA)] = joParent;
                             }
 
                             // Each id in B's x.r becomes 义兄弟姐妹 of A, and then each id in A's x.r
                             // becomes 义兄弟姐妹 of B.
                             if (joUnitB["x"]["r"].HasValues)
                             {
-                                JObject joTemp = null;
                                 foreach (JToken tj in (JArray)joUnitB["x"]["r"])
                                 {
-                                    string UnitIDTemp = (string)tj;
-                                    joTemp = (JObject)joDataUnit["allUnit"][UnitIDTemp];
-                                    if (Program.AddRelationship(ref joTemp, ref joUnitA, "义兄弟姐妹关系"))
-                                        Program.AddIntimAB(ref joTemp, ref joUnitA, PlayerID, BaseIn["义兄弟姐妹关系"]);
-                                    if (joTemp != null)
-                                        joDataUnit["allUnit"][UnitIDTemp] = joTemp;
+                                    string SiblingID = (string)tj;
+                                    JObject joSibling = (JObject)joDataUnit["allUnit"][SiblingID];
+                                    if (Program.AddRelationship(ref joSibling, ref joUnitA, "义兄弟姐妹关系"))
+                                        Program.AddIntimAB(ref joSibling, ref joUnitA, PlayerID, BaseIn["义兄弟姐妹关系"]);
+                                    if (joSibling != null)
+                                        joDataUnit["allUnit"][SiblingID] = joSibling;
                                 }
                             }
                             if (joUnitA["x"]["r"].HasValues)
                                 {
-                                    JObject joTemp1 = null;
                                     foreach (JToken tj in (JArray)joUnitA["x"]["r"])
                                     {
-                                        string UnitIDTemp = (string)tj;
-                                        joTemp1 = (JObject)joDataUnit["allUnit"][UnitIDTemp];
-                                        if (Program.AddRelationship(ref joTemp1, ref joUnitB, "义兄弟姐妹关系"))
-                                            Program.AddIntimAB(ref joTemp1, ref joUnitB, PlayerID, BaseIn["义兄弟姐妹关系"]);
-                                        if (joTemp1 != null)
-                                            joDataUnit["allUnit"][UnitIDTemp] = joTemp1;
+                                        string SiblingID = (string)tj;
+                                        JObject joSibling = (JObject)joDataUnit["allUnit"][SiblingID];
+                                        if (Program.AddRelationship(ref joSibling, ref joUnitB, "义兄弟姐妹关系"))
+                                            Program.AddIntimAB(ref joSibling, ref joUnitB, PlayerID, BaseIn["义兄弟姐妹关系"]);
+                                        if (joSibling != null)
+                                            joDataUnit["allUnit"][SiblingID] = joSibling;
                                     }
                                 }
-                            JObject joUnitTemp2 = null;
                             // Each id in B's x.w is tied to A, either as 亲子 or as 义理亲子. It uses
                             // the same kind of test as the 亲子关系 case, but weighs A's q.y against
                             // the child's. An id of no living unit is skipped, here and for A's x.w.
@@ -277,56 +274,55 @@ namespace guigubahuangArtifacts
                             {
                                 foreach (JToken tj in (JArray)joUnitB["x"]["w"])
                                 {
-                                    string UnitIDTemp = (string)tj;
-                                    joUnitTemp2 = (JObject)joDataUnit["allUnit"][UnitIDTemp];
-                                    if (joUnitTemp2 == null) continue;
+                                    string ChildID = (string)tj;
+                                    JObject joChild = (JObject)joDataUnit["allUnit"][ChildID];
+                                    if (joChild == null) continue;
                                     //B第n子
-                                    if (((P0(joUnitTemp2) == string.Empty) || (P1(joUnitTemp2) == string.Empty)) && ((int)joUnitA["q"]["y"] - 240 > (int)joUnitTemp2["q"]["y"]) && ((int)joUnitA["q"]["r"] != (int)joUnitB["q"]["r"]))
+                                    if (((P0(joChild) == string.Empty) || (P1(joChild) == string.Empty)) && ((int)joUnitA["q"]["y"] - 240 > (int)joChild["q"]["y"]) && ((int)joUnitA["q"]["r"] != (int)joUnitB["q"]["r"]))
                                     {
                                         // Reached only when P0 or P1 of that unit is still empty,
                                         // A's q.y exceeds its q.y by more than 240, and A and B
                                         // differ in q.r. The q.r test compares the couple, not the
                                         // child.
-                                        if (Program.AddRelationship(ref joUnitA, ref joUnitTemp2, "亲子关系"))
-                                            Program.AddIntimAB(ref joUnitA, ref joUnitTemp2, PlayerID, BaseIn["亲子关系"]);
+                                        if (Program.AddRelationship(ref joUnitA, ref joChild, "亲子关系"))
+                                            Program.AddIntimAB(ref joUnitA, ref joChild, PlayerID, BaseIn["亲子关系"]);
                                     }
                                     else
-                                        if (Program.RelationBinA(joUnitTemp2, UnitAID) != "parent")
+                                        if (Program.RelationBinA(joChild, UnitAID) != "parent")
                                     {
                                         // This is skipped when RelationBinA already reports A as
                                         // that unit's "parent".
-                                        if (Program.AddRelationship(ref joUnitA, ref joUnitTemp2, "义理亲子关系"))
-                                            Program.AddIntimAB(ref joUnitA, ref joUnitTemp2, PlayerID, BaseIn["义理亲子关系"]);
+                                        if (Program.AddRelationship(ref joUnitA, ref joChild, "义理亲子关系"))
+                                            Program.AddIntimAB(ref joUnitA, ref joChild, PlayerID, BaseIn["义理亲子关系"]);
                                     }
-                                    if (joUnitTemp2 != null)
-                                        joDataUnit["allUnit"][UnitIDTemp] = joUnitTemp2;
+                                    if (joChild != null)
+                                        joDataUnit["allUnit"][ChildID] = joChild;
                                 }
                             }
-                            JObject joUnitTemp3 = null;
                             if (joUnitA["x"]["w"].HasValues)
                             {
                                 foreach (JToken tj in (JArray)joUnitA["x"]["w"])
                                 {
-                                    string UnitIDTemp = (string)tj;
-                                    joUnitTemp3 = (JObject)joDataUnit["allUnit"][UnitIDTemp];
-                                    if (joUnitTemp3 == null) continue;
+                                    string ChildID = (string)tj;
+                                    JObject joChild = (JObject)joDataUnit["allUnit"][ChildID];
+                                    if (joChild == null) continue;
                                     //A第n子
-                                    if (((P0(joUnitTemp3) == string.Empty) || (P1(joUnitTemp3) == string.Empty)) && ((int)joUnitB["q"]["y"] - 240 > (int)joUnitTemp3["q"]["y"]) && ((int)joUnitA["q"]["r"] != (int)joUnitB["q"]["r"]))
+                                    if (((P0(joChild) == string.Empty) || (P1(joChild) == string.Empty)) && ((int)joUnitB["q"]["y"] - 240 > (int)joChild["q"]["y"]) && ((int)joUnitA["q"]["r"] != (int)joUnitB["q"]["r"]))
                                     {
                                         // This mirrors the branch for B's list: B's q.y is weighed
                                         // against the child's, and the q.r test again compares A
                                         // with B.
-                                        if (Program.AddRelationship(ref joUnitB, ref joUnitTemp3, "亲子关系"))
-                                            Program.AddIntimAB(ref joUnitB, ref joUnitTemp3, PlayerID, BaseIn["亲子关系"]);
+                                        if (Program.AddRelationship(ref joUnitB, ref joChild, "亲子关系"))
+                                            Program.AddIntimAB(ref joUnitB, ref joChild, PlayerID, BaseIn["亲子关系"]);
                                     }
                                     else
-                                        if (Program.RelationBinA(joUnitTemp3, UnitBID) != "parent")
+                                        if (Program.RelationBinA(joChild, UnitBID) != "parent")
                                     {
-                                        if (Program.AddRelationship(ref joUnitB, ref joUnitTemp3, "义理亲子关系"))
-                                            Program.AddIntimAB(ref joUnitB, ref joUnitTemp3, PlayerID, BaseIn["义理亲子关系"]);
+                                        if (Program.AddRelationship(ref joUnitB, ref joChild, "义理亲子关系"))
+                                            Program.AddIntimAB(ref joUnitB, ref joChild, PlayerID, BaseIn["义理亲子关系"]);
                                     }
-                                    if (joUnitTemp3 != null)
-                                        joDataUnit["allUnit"][UnitIDTemp] = joUnitTemp3;
+                                    if (joChild != null)
+                                        joDataUnit["allUnit"][ChildID] = joChild;
                                 }
                             }
                             // The couple is stored last, so allUnit holds A and B as left by every
