@@ -477,44 +477,40 @@ namespace guigubahuangArtifacts
                         Program.AddIntimAB(ref 教母B, ref joUnitB, PlayerID, -BaseIn["义理亲子关系"]);
                     if (教母B != null) joDataUnit["allUnit"][P1(joUnitA)] = 教母B;
 
-                    JObject 我A = null;
                     if (joUnitB["x"]["r"].HasValues)
                         foreach (string id in joUnitB["x"]["r"])
                         {
-                            我A = (JObject)joDataUnit["allUnit"][id];
-                            if (Program.ReleaseRelation(ref 我A, UnitAID, "brotherBack") & Program.ReleaseRelation(ref joUnitA, id, "brotherBack"))
-                                Program.AddIntimAB(ref 我A, ref joUnitA, PlayerID, -BaseIn["义兄弟姐妹关系"]);
-                            if (我A != null) joDataUnit["allUnit"][id] = 我A;
+                            JObject 兄弟乙 = (JObject)joDataUnit["allUnit"][id];
+                            if (Program.ReleaseRelation(ref 兄弟乙, UnitAID, "brotherBack") & Program.ReleaseRelation(ref joUnitA, id, "brotherBack"))
+                                Program.AddIntimAB(ref 兄弟乙, ref joUnitA, PlayerID, -BaseIn["义兄弟姐妹关系"]);
+                            if (兄弟乙 != null) joDataUnit["allUnit"][id] = 兄弟乙;
                         }
 
-                    JObject 我B = null;
                     if (joUnitA["x"]["r"].HasValues)
                         foreach (string id in joUnitA["x"]["r"])
                         {
-                            我B = (JObject)joDataUnit["allUnit"][id];
-                            if (Program.ReleaseRelation(ref 我B, UnitBID, "brotherBack") & Program.ReleaseRelation(ref joUnitB, id, "brotherBack"))
-                                Program.AddIntimAB(ref 我B, ref joUnitB, PlayerID, -BaseIn["义兄弟姐妹关系"]);
-                            if (我B != null) joDataUnit["allUnit"][id] = 我B;
+                            JObject 兄弟甲 = (JObject)joDataUnit["allUnit"][id];
+                            if (Program.ReleaseRelation(ref 兄弟甲, UnitBID, "brotherBack") & Program.ReleaseRelation(ref joUnitB, id, "brotherBack"))
+                                Program.AddIntimAB(ref 兄弟甲, ref joUnitB, PlayerID, -BaseIn["义兄弟姐妹关系"]);
+                            if (兄弟甲 != null) joDataUnit["allUnit"][id] = 兄弟甲;
                         }
 
-                    JObject 我父A = null;
                     if (joUnitB["x"]["w"].HasValues)
                         foreach (string id in joUnitB["x"]["w"])
                         {
-                            我父A = (JObject)joDataUnit["allUnit"][id];
-                            if (Program.ReleaseRelation(ref 我父A, UnitAID, "parentBack") & Program.ReleaseRelation(ref joUnitA, id, "childrenBack"))
-                                Program.AddIntimAB(ref joUnitA, ref 我父A, PlayerID, -BaseIn["义理亲子关系"]);
-                            if (我父A != null) joDataUnit["allUnit"][id] = 我父A;
+                            JObject 子女乙 = (JObject)joDataUnit["allUnit"][id];
+                            if (Program.ReleaseRelation(ref 子女乙, UnitAID, "parentBack") & Program.ReleaseRelation(ref joUnitA, id, "childrenBack"))
+                                Program.AddIntimAB(ref joUnitA, ref 子女乙, PlayerID, -BaseIn["义理亲子关系"]);
+                            if (子女乙 != null) joDataUnit["allUnit"][id] = 子女乙;
                         }
 
-                    JObject 我父B = null;
                     if (joUnitA["x"]["w"].HasValues)
                         foreach (string id in joUnitA["x"]["w"])
                         {
-                            我父B = (JObject)joDataUnit["allUnit"][id];
-                            if (Program.ReleaseRelation(ref 我父B, UnitBID, "parentBack") & Program.ReleaseRelation(ref joUnitB, id, "childrenBack"))
-                                Program.AddIntimAB(ref joUnitB, ref 我父B, PlayerID, -BaseIn["义理亲子关系"]);
-                            if (我父B != null) joDataUnit["allUnit"][id] = 我父B;
+                            JObject 子女甲 = (JObject)joDataUnit["allUnit"][id];
+                            if (Program.ReleaseRelation(ref 子女甲, UnitBID, "parentBack") & Program.ReleaseRelation(ref joUnitB, id, "childrenBack"))
+                                Program.AddIntimAB(ref joUnitB, ref 子女甲, PlayerID, -BaseIn["义理亲子关系"]);
+                            if (子女甲 != null) joDataUnit["allUnit"][id] = 子女甲;
                         }
                     joDataUnit["allUnit"][UnitAID] = joUnitA;
                     joDataUnit["allUnit"][UnitBID] = joUnitB;
@@ -524,12 +520,12 @@ namespace guigubahuangArtifacts
                 // adoptive sibling of A's children.
                 case "亲子关系":
                     JObject 教父 = null;
-                    string joUnit夫妻ID = (string)joUnitA["x"]["i"];
-                    if (!string.IsNullOrEmpty(joUnit夫妻ID) && joDataUnit["allUnit"][joUnit夫妻ID] != null)
-                        教父 = (JObject)joDataUnit["allUnit"][joUnit夫妻ID];
-                    if (Program.ReleaseRelation(ref 教父, UnitBID, "childrenBack") & Program.ReleaseRelation(ref joUnitB, joUnit夫妻ID, "parentBack"))
+                    string joUnitA夫妻ID = (string)joUnitA["x"]["i"];
+                    if (!string.IsNullOrEmpty(joUnitA夫妻ID) && joDataUnit["allUnit"][joUnitA夫妻ID] != null)
+                        教父 = (JObject)joDataUnit["allUnit"][joUnitA夫妻ID];
+                    if (Program.ReleaseRelation(ref 教父, UnitBID, "childrenBack") & Program.ReleaseRelation(ref joUnitB, joUnitA夫妻ID, "parentBack"))
                         Program.AddIntimAB(ref 教父, ref joUnitB, PlayerID, -BaseIn["义理亲子关系"]);
-                    if (教父 != null) joDataUnit["allUnit"][joUnit夫妻ID] = 教父;
+                    if (教父 != null) joDataUnit["allUnit"][joUnitA夫妻ID] = 教父;
 
                     JObject 教母 = null;
                     string joUnitB夫妻ID = (string)joUnitB["x"]["i"];
@@ -539,21 +535,19 @@ namespace guigubahuangArtifacts
                         Program.AddIntimAB(ref 教母, ref joUnitA, PlayerID, -BaseIn["义理亲子关系"]);
                     if (教母 != null) joDataUnit["allUnit"][joUnitB夫妻ID] = 教母;
 
-                    JObject 子女甲 = null;
                     if (joUnitA["x"]["w"].HasValues)
                         foreach (string id in joUnitA["x"]["w"])
                         {
-                            子女甲 = (JObject)joDataUnit["allUnit"][id];
+                            JObject 子女甲 = (JObject)joDataUnit["allUnit"][id];
                             if (Program.ReleaseRelation(ref 子女甲, UnitBID, "brotherBack") & Program.ReleaseRelation(ref joUnitB, id, "brotherBack"))
                                 Program.AddIntimAB(ref joUnitB, ref 子女甲, PlayerID, -BaseIn["义兄弟姐妹关系"]);
                             if (子女甲 != null) joDataUnit["allUnit"][id] = 子女甲;
                         }
 
-                    JObject 子女乙 = null;
                     if (joUnitB["x"]["w"].HasValues)
                         foreach (string id in joUnitB["x"]["w"])
                         {
-                            子女乙 = (JObject)joDataUnit["allUnit"][id];
+                            JObject 子女乙 = (JObject)joDataUnit["allUnit"][id];
                             if (Program.ReleaseRelation(ref 子女乙, UnitAID, "brotherBack") & Program.ReleaseRelation(ref joUnitA, id, "brotherBack"))
                                 Program.AddIntimAB(ref joUnitA, ref 子女乙, PlayerID, -BaseIn["义兄弟姐妹关系"]);
                             if (子女乙 != null) joDataUnit["allUnit"][id] = 子女乙;
