@@ -392,79 +392,79 @@ namespace guigubahuangArtifacts
                 berr = true;
             if (Program.RelationBinA(joUnit, P1(joUnit)) == "multistatus")
                 berr = true;
-            //义理亲子
+            //子女
             if (joUnit["x"]["w"].HasValues)
                 foreach (JToken tj in (JArray)joUnit["x"]["w"])
                 {
-                    string UnitAID = (string)tj;
-                    if (Program.RelationBinA(joUnit, UnitAID) == "multistatus")
+                    string id = (string)tj;
+                    if (Program.RelationBinA(joUnit, id) == "multistatus")
                         berr = true;
                 }
-            //子女
+            //私生子女
             if (joUnit["x"]["e"].HasValues)
                 foreach (JToken tj in (JArray)joUnit["x"]["e"])
                 {
-                    string UnitCID = (string)tj;
-                    if (Program.RelationBinA(joUnit, UnitCID) == "multistatus")
+                    string id = (string)tj;
+                    if (Program.RelationBinA(joUnit, id) == "multistatus")
                         berr = true;
                 }
             //兄弟姐妹
             if (joUnit["x"]["r"].HasValues)
                 foreach (JToken tj in (JArray)joUnit["x"]["r"])
                 {
-                    string UnitXID = (string)tj;
-                    if (Program.RelationBinA(joUnit, UnitXID) == "multistatus")
+                    string id = (string)tj;
+                    if (Program.RelationBinA(joUnit, id) == "multistatus")
                         berr = true;
                 }
-            //义兄弟姐妹
+            //义父母
             if (joUnit["x"]["t"].HasValues)
                 foreach (JToken tj in (JArray)joUnit["x"]["t"])
                 {
-                    string UnitXID = (string)tj;
-                    if (Program.RelationBinA(joUnit, UnitXID) == "multistatus")
+                    string id = (string)tj;
+                    if (Program.RelationBinA(joUnit, id) == "multistatus")
                         berr = true;
                 }
-            //道侣
+            //义子女
             if (joUnit["x"]["y"].HasValues)
                 foreach (JToken tj in (JArray)joUnit["x"]["y"])
                 {
-                    string UnitONEID = (string)tj;
-                    if (Program.RelationBinA(joUnit, UnitONEID) == "multistatus")
+                    string id = (string)tj;
+                    if (Program.RelationBinA(joUnit, id) == "multistatus")
                         berr = true;
                 }
             //义兄弟姐妹
             if (joUnit["x"]["u"].HasValues)
                 foreach (JToken tj in (JArray)joUnit["x"]["u"])
                 {
-                    string UnitONEID = (string)tj;
-                    if (Program.RelationBinA(joUnit, UnitONEID) == "multistatus")
+                    string id = (string)tj;
+                    if (Program.RelationBinA(joUnit, id) == "multistatus")
                         berr = true;
                 }
             //夫妻
             if (Program.RelationBinA(joUnit, (string)joUnit["x"]["i"]) == "multistatus")
                 berr = true;
-            //师徒
+            //道侣
             if (joUnit["x"]["o"].HasValues)
                 foreach (JToken tj in (JArray)joUnit["x"]["o"])
                 {
-                    string UnitONEID = (string)tj;
-                    if (Program.RelationBinA(joUnit, UnitONEID) == "multistatus")
+                    string id = (string)tj;
+                    if (Program.RelationBinA(joUnit, id) == "multistatus")
                         berr = true;
                 }
-            //求道者
+            //师父
             if (joUnit["x"]["p"].HasValues)
                 foreach (JToken tj in (JArray)joUnit["x"]["p"])
                 {
-                    string UnitONEID = (string)tj;
-                    if (Program.RelationBinA(joUnit, UnitONEID) == "multistatus")
+                    string id = (string)tj;
+                    if (Program.RelationBinA(joUnit, id) == "multistatus")
                         berr = true;
                 }
-            //传功
+            //徒弟
             if (joUnit["x"]["a"].HasValues)
                 foreach (JToken tj in (JArray)joUnit["x"]["a"])
                 {
-                    string UnitONEID = (string)tj;
-                    if (Program.RelationBinA(joUnit, UnitONEID) == "multistatus")
+                    string id = (string)tj;
+                    if (Program.RelationBinA(joUnit, id) == "multistatus")
                         berr = true;
                 }
             return berr;
