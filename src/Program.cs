@@ -129,8 +129,7 @@ namespace guigubahuangArtifacts
         {
             // Encrypt compresses and then encrypts, while Decrypt decrypts and then decompresses.
             // The two must stay exact mirrors, or a saved file will not read back.
-            return Cryptography.Crypto(Cryptography.Compress(byt_Content, true), CryptoKey, CryptoIV, true); ;
-
+            return Cryptography.Crypto(Cryptography.Compress(byt_Content, true), CryptoKey, CryptoIV, true);
         }
 
         /// <summary>
@@ -174,7 +173,7 @@ namespace guigubahuangArtifacts
             joobjData["monthDrill"] = new JArray();
             joobjData["monthChat"] = new JArray();
             joobjData["discoveryUnit"] = new JObject();
-            strobjData = joobjData.ToString(formatting: Newtonsoft.Json.Formatting.None);
+            strobjData = joobjData.ToString(formatting: Formatting.None);
             joNPC["c"]["objData"]["allObject"][""]["globalData"] = strobjData;
         }
 
@@ -355,7 +354,7 @@ namespace guigubahuangArtifacts
             // An empty path returns null rather than throwing. Callers such as UpdateSaveInterface
             // check for null.
             if (string.IsNullOrEmpty(jsonpath)) return null;
-            using (StreamReader sr = System.IO.File.OpenText(jsonpath))
+            using (StreamReader sr = File.OpenText(jsonpath))
             {
                 return (JObject)JToken.ReadFrom(new JsonTextReader(sr));
             }
@@ -372,7 +371,7 @@ namespace guigubahuangArtifacts
             if (string.IsNullOrEmpty(jsonpath)) return;
             // CreateText overwrites the file. JsonTextWriter defaults to no indentation, so the
             // JSON is written compact.
-            using (StreamWriter sw = System.IO.File.CreateText(jsonpath))
+            using (StreamWriter sw = File.CreateText(jsonpath))
             using (JsonTextWriter jtw = new JsonTextWriter(sw))
             {
                 jo.WriteTo(jtw);
@@ -431,10 +430,8 @@ namespace guigubahuangArtifacts
                 decimal intimtoplayer = (decimal)joDataUnit["allUnit"][unitid]["x"]["s"];
                 if (intimtoplayer != 0)
                 {
-                    JToken exchidlist = joDataUnit["allUnit"][unitid]["x"]["d"];
-                    exchidlist[PlayerID] = intimtoplayer;
+                    joDataUnit["allUnit"][unitid]["x"]["d"][PlayerID] = intimtoplayer;
                     joDataUnit["allUnit"][unitid]["x"]["s"] = 0;
-                    joDataUnit["allUnit"][unitid]["x"]["d"] = exchidlist;
                 }
             }
             // The second pass makes UnitExchID the one stored in x.s. Its x.d entry is moved into
@@ -448,9 +445,7 @@ namespace guigubahuangArtifacts
                 {
                     decimal intimtoplayer = (decimal)joDataUnit["allUnit"][unitid]["x"]["d"][UnitExchID];
                     joDataUnit["allUnit"][unitid]["x"]["s"] = intimtoplayer;
-                    JToken exchidlist = joDataUnit["allUnit"][unitid]["x"]["d"];
-                    exchidlist[UnitExchID].Parent.Remove();
-                    joDataUnit["allUnit"][unitid]["x"]["d"] = exchidlist;
+                    joDataUnit["allUnit"][unitid]["x"]["d"][UnitExchID].Parent.Remove();
                 }
                 else
                 {
@@ -682,10 +677,9 @@ namespace guigubahuangArtifacts
         /// </summary>
         public static string GenerateUUID()
         {
-            int max = UUIDGenerateChars.Length - 1;
             string uuid = "";
             for (int i = 0; i <= 5; i++)
-                uuid += UUIDGenerateChars[UUIDRandom.Next(0, max + 1)];
+                uuid += UUIDGenerateChars[UUIDRandom.Next(UUIDGenerateChars.Length)];
             return uuid;
         }
 
