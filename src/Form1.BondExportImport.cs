@@ -503,7 +503,7 @@ namespace guigubahuangArtifacts
             richTextBox6.Clear();
             button16.Text = "导出人物";
             toolStripStatusLabel1.Text = "搜索查询人物";
-            List<JToken> joUnitList = Program.SearchUnit2(joDataUnit,name0, name1);
+            List<JToken> joUnitList = Program.SearchUnit(joDataUnit,name0, name1);
             if (joUnitList.Count == 0)
             {
                 richTextBox6.AppendText("未找到摄身对象！");

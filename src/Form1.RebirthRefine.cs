@@ -336,7 +336,7 @@ namespace guigubahuangArtifacts
             // Nothing is searched when both name parts are empty.
             if (string.IsNullOrEmpty(name8) & string.IsNullOrEmpty(name9)) return;
             toolStripStatusLabel1.Text = "搜索查询人物";
-            List<JToken> jarrRefineList = Program.SearchUnit2(joDataUnit, name8, name9);
+            List<JToken> jarrRefineList = Program.SearchUnit(joDataUnit, name8, name9);
             if (jarrRefineList.Count == 0)
             {
                 richTextBox8.AppendText("未找到百炼对象！");

@@ -87,7 +87,7 @@ namespace guigubahuangArtifacts
         /// </summary>
         private JObject FindUnit(TextBox surname, TextBox givenname)
         {
-            List<JToken> units = Program.SearchUnit2(joDataUnit, surname.Text.Trim(), givenname.Text.Trim());
+            List<JToken> units = Program.SearchUnit(joDataUnit, surname.Text.Trim(), givenname.Text.Trim());
             if (units.Count == 0) toolStripStatusLabel1.Text = "未找到人物";
             return units.Count == 0 ? null : (JObject)units[0];
         }

@@ -506,7 +506,7 @@ namespace guigubahuangArtifacts
         /// <param name="name0">姓氏</param>
         /// <param name="name1">名称</param>
         /// <returns>弟子id清单</returns>
-        public static List<JToken> SearchUnit2(JObject joDataUnit, string name0, string name1)
+        public static List<JToken> SearchUnit(JObject joDataUnit, string name0, string name1)
         {
             // Both names empty, or no data, gives an empty list. A non-empty name0 or name1 is
             // first tried as a unit id key, and only then are the names matched as surname and
@@ -514,10 +514,10 @@ namespace guigubahuangArtifacts
             if ((string.IsNullOrEmpty(name0) & string.IsNullOrEmpty(name1)) | joDataUnit == null) return new List<JToken>();
             else if (!string.IsNullOrEmpty(name0) && joDataUnit["allUnit"][name0] != null) return new List<JToken>() { joDataUnit["allUnit"][name0] };
             else if (!string.IsNullOrEmpty(name1) && joDataUnit["allUnit"][name1] != null) return new List<JToken>() { joDataUnit["allUnit"][name1] };
-            else return SelectUnitfromjo2(joDataUnit, name0, name1);
+            else return SelectUnitfromjo(joDataUnit, name0, name1);
         }
 
-        public static List<JToken> SelectUnitfromjo2(JObject jo, string name0, string name1)
+        public static List<JToken> SelectUnitfromjo(JObject jo, string name0, string name1)
         {
             // Matches units whose q.q[0] and q.q[1] equal name0 and name1 exactly, searching
             // anywhere under allUnit. Backslashes and quotes in the names are escaped for the query.
