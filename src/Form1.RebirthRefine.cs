@@ -368,13 +368,9 @@ namespace guigubahuangArtifacts
 
                 }
                 bool refinePass = Program.UpGrade(joUnitRefine) >= 8;
-                foreach (var c in groupBox8.Controls)
+                foreach (ComboBox combo in groupBox8.Controls.OfType<ComboBox>())
                 {
-                    if (c is ComboBox)
-                    {
-                        var combo = c as ComboBox;
-                        combo.Enabled = refinePass;
-                    }
+                    combo.Enabled = refinePass;
                 }
                 if (joUnitRefine["n"] != null) ShowDfield(joUnitRefine["n"]);
                 toolStripStatusLabel1.Text = "神念标记";
@@ -428,20 +424,16 @@ namespace guigubahuangArtifacts
         private void comboBoxD_SelectionChangeCommitted(object sender, EventArgs e)
         {
             int hunpo = 0;
-            foreach (var c in groupBox8.Controls)
+            foreach (ComboBox combo in groupBox8.Controls.OfType<ComboBox>())
             {
-                if (c is ComboBox)
-                {
-                    var combo = c as ComboBox;
-                    int mingci = 0;
-                    if (combo.SelectedValue != null) mingci = (int)combo.SelectedValue;
+                int mingci = 0;
+                if (combo.SelectedValue != null) mingci = (int)combo.SelectedValue;
 
-                    // Each combo with a non-zero value adds 30, and the values 3 and 13 add
-                    // another 20. For example, two filled combos with one of them at 3 give
-                    // 30+30+20=80, which is then raised to 150. All empty stays 0.
-                    hunpo += mingci > 0 ? 30 : 0;
-                    hunpo += (mingci == 3 | mingci == 13) ? 20 : 0;
-                }
+                // Each combo with a non-zero value adds 30, and the values 3 and 13 add
+                // another 20. For example, two filled combos with one of them at 3 give
+                // 30+30+20=80, which is then raised to 150. All empty stays 0.
+                hunpo += mingci > 0 ? 30 : 0;
+                hunpo += (mingci == 3 | mingci == 13) ? 20 : 0;
             }
             if (hunpo < 150 & hunpo > 0) hunpo = 150;
             numericUpDown3.Value = hunpo;
@@ -461,8 +453,8 @@ namespace guigubahuangArtifacts
             // Each group of three must have no repeated non-zero values and no value after a
             // leading zero. The first value of every group must also appear in both other groups.
             // For example, (1,2,0), (2,1,0), (1,2,0) passes, but (1,2,0) with (3,4,0) fails.
-            if (nZ(dz1q) | nZ(dz2y) | nZ(dz3u)) return false;
-            else if (NinZ(dz1q[0], dz2y) | NinZ(dz1q[0], dz3u) | NinZ(dz2y[0], dz1q) | NinZ(dz2y[0], dz3u) | NinZ(dz3u[0], dz1q) | NinZ(dz3u[0], dz2y)) return false;
+            if (InvalidZ(dz1q) | InvalidZ(dz2y) | InvalidZ(dz3u)) return false;
+            else if (NotInZ(dz1q[0], dz2y) | NotInZ(dz1q[0], dz3u) | NotInZ(dz2y[0], dz1q) | NotInZ(dz2y[0], dz3u) | NotInZ(dz3u[0], dz1q) | NotInZ(dz3u[0], dz2y)) return false;
             else return true;
         }
 
@@ -471,12 +463,12 @@ namespace guigubahuangArtifacts
         /// Returns true when m is missing from Z. A zero m counts as present if Z holds a zero
         /// anywhere.
         /// </summary>
-        private bool NinZ(int m, int[] Z)
+        private bool NotInZ(int m, int[] Z)
         {
             if (!(m != Z[0] && m != Z[1]) || m == Z[2]) return false;
             else return true;
         }
-        private bool nZ(int[] Z)
+        private bool InvalidZ(int[] Z)
         {
             // A group that is all zeros passes. Zero never counts as a repeat, but a zero first
             // slot followed by any non-zero value fails.
@@ -587,10 +579,10 @@ namespace guigubahuangArtifacts
             if (joDataUnit == null || !joDataUnit.HasValues) return;
             MessageBox.Show("本操作会使所有你认识的不认识的NPC老死，请考虑清楚再点保存！一旦保存无法回退！");
 
-            var longborn = new System.Collections.Generic.List<int> { 1701, 2105, 2301, 2408, 2409, 1103, 2401, 2406, 2413 };
+            var longborn = new List<int> { 1701, 2105, 2301, 2408, 2409, 1103, 2401, 2406, 2413 };
 
-            var lsjv = joDataUnit["allUnit"].Children().ToList();
-            lsjv.ForEach(jt =>
+            var units = joDataUnit["allUnit"].Children().ToList();
+            units.ForEach(jt =>
             {
 
                 var joi = (JObject)((JProperty)jt).Value;
@@ -603,7 +595,7 @@ namespace guigubahuangArtifacts
             }
             );
             // The count subtracts one for the player entry, which is part of allUnit.
-            richTextBox5.AppendText("\n处理了" + (lsjv.Count - 1) + "位NPC");
+            richTextBox5.AppendText("\n处理了" + (units.Count - 1) + "位NPC");
             toolStripStatusLabel1.Text = "一梦千年 物是人非";
 
 
