@@ -644,11 +644,7 @@ namespace guigubahuangArtifacts
 
         #region 转世重生
         /// <summary>
-        /// 0  选择继承存档
-        /// 1  读取转世人物数据
-        /// 2  选择该世上一代玩家用来犯病的角色
-        /// 3  读取对应ID应用到转世记录上
-        /// 4  读取玩家ID
+        /// 神念祭官 导入转世人物
         /// </summary>
         private void button21_Click(object sender, EventArgs e)
         {

@@ -204,7 +204,7 @@ namespace guigubahuangArtifacts
             // This overwrites the old entry, so every read of the old NPC or player (its e, l and
             // position) must happen before this line.
             joDataUnit["allUnit"][UnitReinID] = joUnitRein;//JunitRein覆盖
-            #region 神念标记 神念祭官 选择神念 拒绝 取消 delete 选择取消 添加 检查是否有
+            #region 神念标记
             toolStripStatusLabel1.Text = "处理神念标记";
             // The id is added only when it is non-empty and not already listed, so marksUnitID
             // never holds duplicates.
@@ -513,7 +513,7 @@ namespace guigubahuangArtifacts
 
 
 
-            #region 神念标记 神念祭官 选择神念 拒绝 取消 delete 选择取消 添加 检查是否有
+            #region 神念标记
             toolStripStatusLabel1.Text = "处理神念标记";
             // The charge applies only when the mark is newly added, so saving again with the mark
             // already set costs nothing. Removing a mark gives no refund.
@@ -601,10 +601,6 @@ namespace guigubahuangArtifacts
 
         }
         #endregion
-        /// <summary>
-        /// NPC性别 去重 升级按钮 显示
-        /// </summary>
-
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBox1.Checked) toolStripStatusLabel1.Text = "逆天去重并升级替换";
