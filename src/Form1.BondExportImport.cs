@@ -481,12 +481,12 @@ namespace guigubahuangArtifacts
 
         private void textBox11_TextChanged(object sender, EventArgs e)
         {
-            name0 = textBox11.Text.Trim();
+            ReinName0 = textBox11.Text.Trim();
         }
 
         private void textBox12_TextChanged(object sender, EventArgs e)
         {
-            name1 = textBox12.Text.Trim();
+            ReinName1 = textBox12.Text.Trim();
         }
 
         private void button15_Click(object sender, EventArgs e)
@@ -499,11 +499,11 @@ namespace guigubahuangArtifacts
             if (joDataUnit == null || !joDataUnit.HasValues) return;
             // A search needs at least one of the two names. If both are empty, the search stops
             // here.
-            if (string.IsNullOrEmpty(name0) && string.IsNullOrEmpty(name1)) return;
+            if (string.IsNullOrEmpty(ReinName0) && string.IsNullOrEmpty(ReinName1)) return;
             richTextBox6.Clear();
             button16.Text = "导出人物";
             toolStripStatusLabel1.Text = "搜索查询人物";
-            List<JToken> joUnitList = Program.SearchUnit(joDataUnit,name0, name1);
+            List<JToken> joUnitList = Program.SearchUnit(joDataUnit,ReinName0, ReinName1);
             if (joUnitList.Count == 0)
             {
                 richTextBox6.AppendText("未找到摄身对象！");

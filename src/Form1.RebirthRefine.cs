@@ -314,11 +314,11 @@ namespace guigubahuangArtifacts
         }
         private void textBox15_TextChanged(object sender, EventArgs e)
         {
-            name8 = textBox15.Text.Trim();
+            RefineName0 = textBox15.Text.Trim();
         }
         private void textBox16_TextChanged(object sender, EventArgs e)
         {
-            name9 = textBox16.Text.Trim();
+            RefineName1 = textBox16.Text.Trim();
         }
         /// <summary>
         /// 神农百炼 搜寻
@@ -334,9 +334,9 @@ namespace guigubahuangArtifacts
 
             richTextBox8.Clear();
             // Nothing is searched when both name parts are empty.
-            if (string.IsNullOrEmpty(name8) & string.IsNullOrEmpty(name9)) return;
+            if (string.IsNullOrEmpty(RefineName0) & string.IsNullOrEmpty(RefineName1)) return;
             toolStripStatusLabel1.Text = "搜索查询人物";
-            List<JToken> jarrRefineList = Program.SearchUnit(joDataUnit, name8, name9);
+            List<JToken> jarrRefineList = Program.SearchUnit(joDataUnit, RefineName0, RefineName1);
             if (jarrRefineList.Count == 0)
             {
                 richTextBox8.AppendText("未找到百炼对象！");
@@ -553,10 +553,10 @@ namespace guigubahuangArtifacts
         private void button27_Click(object sender, EventArgs e)
         {
             if (joUnitRefine == null || !joUnitRefine.HasValues) return;
-            toolStripStatusLabel1.Text = "修改选中人物姓名为" + name8 + name9;
+            toolStripStatusLabel1.Text = "修改选中人物姓名为" + RefineName0 + RefineName1;
             // The name is changed only in memory until button29 saves the unit.
-            joUnitRefine["q"]["q"][0] = name8;
-            joUnitRefine["q"]["q"][1] = name9;
+            joUnitRefine["q"]["q"][0] = RefineName0;
+            joUnitRefine["q"]["q"][1] = RefineName1;
             joDataWorld = Program.ReadjofromJson(pathDataWorld);
             PlayerID = (string)joDataWorld["playerUnitID"];
 

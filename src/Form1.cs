@@ -16,7 +16,7 @@ namespace guigubahuangArtifacts
         string SavedataFolder, pathDataUnit, pathDataUnitDie, pathDataWorld, pathDataMap, pathDataBuildSchool, pathDataBuildTown, pathCacheData, pathUnitRein;
         string PlayerID, UnitAID, UnitBID, UnitReinID, UnitRefineID;
         string newshipAB, shipAB;
-        string name0, name1, name8, name9;
+        string ReinName0, ReinName1, RefineName0, RefineName1;
         decimal IntimAtoB, IntimBtoA;
         // -1 so that the first search shows the first match.
         int ReinIndex = -1, RefineIndex = -1;
