@@ -193,10 +193,10 @@ namespace guigubahuangArtifacts
             }
             else richTextBox.AppendText("无");
             richTextBox.AppendText("\n夫妻");
-            string cc = (string)joNPC["x"]["i"];
+            string spouseID = (string)joNPC["x"]["i"];
             // Spouse is a single string, not a list like the other ties. For an empty ID, getName
             // adds nothing after "无".
-            richTextBox.AppendText((string.IsNullOrEmpty(cc) ? "无" : cc) + getName(cc));
+            richTextBox.AppendText((string.IsNullOrEmpty(spouseID) ? "无" : spouseID) + getName(spouseID));
             richTextBox.AppendText("\n道侣");
             if (joNPC["x"]["o"].HasValues)
             {
